@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization.Json;
+
+namespace JalvoNo
+{
+    [Serializable]
+    [System.Runtime.Serialization.DataContract]
+    public class FileChildLibraryFiles
+    {
+        [System.Runtime.Serialization.DataMember(Name = "count")]
+        public int Count { get; set; }
+        [System.Runtime.Serialization.DataMember(Name = "total")]
+        public int Total {get; set;}
+      
+        [System.Runtime.Serialization.DataMember(Name = "items")]
+        public List<FilrChildLibraryFileItem> Items { get; set; }
+    }
+}

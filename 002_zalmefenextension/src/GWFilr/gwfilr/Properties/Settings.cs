@@ -1,0 +1,25 @@
+namespace GroupWiseFilr.Properties {
+    
+    
+    internal sealed partial class Settings {
+        
+        public Settings() {
+        }
+
+        /// <summary>
+        /// Abstract:   SettingChanging Event
+        /// </summary>
+        /// <param name="sender">the SettingChanging event sender</param>
+        /// <param name="e">event args</param>
+        private void SettingChangingEventHandler(object sender, global::System.Configuration.SettingChangingEventArgs e) {
+        }
+        
+        /// <summary>
+        /// Abstract:   About to save settings
+        /// </summary>
+        /// <param name="sender">the SettingsSaving event sender</param>
+        /// <param name="e">event args</param>
+        private void SettingsSavingEventHandler(object sender, global::System.ComponentModel.CancelEventArgs e) {
+        }
+    }
+}

@@ -807,7 +807,7 @@ namespace FilterSample
 		// Inputs: none
 		//
 		// Outputs: none
-		private void PrintUsage()
+		internal void PrintUsage()
 		{
 			Console.WriteLine("\nUsage of Filter:");
 			Console.WriteLine("FilterTestDotNet.exe -ft1 [options]  inputFile outputFile");

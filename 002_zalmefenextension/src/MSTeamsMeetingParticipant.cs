@@ -242,44 +242,44 @@ namespace GroupWiseFilr
                 var rc = new MSTeamsMeetingEventPatternedRecurrenceImpl();
                 rc.Pattern = new MSTeamsMeetingEventRecurrencePatternImpl();
                 rc.Pattern.DayOfMonth = base.Recurrence.Pattern.DayOfMonth;
-                rc.Pattern.FirstDayOfWeek = base.Recurrence.Pattern.FirstDayOfWeek;
+                rc.Pattern.FirstDayOfWeek = (dayOfWeek)base.Recurrence.Pattern.FirstDayOfWeek;
 
                 dayOfWeekBits daysbit = 0;
                 for (int i = 0; i < base.Recurrence.Pattern.DaysOfWeek.Count; i++)
                 {
                     switch (base.Recurrence.Pattern.DaysOfWeek.ElementAt(i))
                     {
-                        case dayOfWeek.Sunday:
+                        case JalvoNo.dayOfWeek.sunday:
                             {
                                 daysbit |= dayOfWeekBits.sunday;
                             }
                             break;
-                        case dayOfWeek.Monday:
+                        case JalvoNo.dayOfWeek.monday:
                             {
                                 daysbit |= dayOfWeekBits.monday;
                             }
                             break;
-                        case dayOfWeek.Tuesday:
+                        case JalvoNo.dayOfWeek.tuesday:
                             {
                                 daysbit |= dayOfWeekBits.tuesday;
                             }
                             break;
-                        case dayOfWeek.Wednesday:
+                        case JalvoNo.dayOfWeek.wednesday:
                             {
                                 daysbit |= dayOfWeekBits.wednesday;
                             }
                             break;
-                        case dayOfWeek.Thursday:
+                        case JalvoNo.dayOfWeek.thursday:
                             {
                                 daysbit |= dayOfWeekBits.thursday;
                             }
                             break;
-                        case dayOfWeek.Friday:
+                        case JalvoNo.dayOfWeek.friday:
                             {
                                 daysbit |= dayOfWeekBits.friday;
                             }
                             break;
-                        case dayOfWeek.Saturday:
+                        case JalvoNo.dayOfWeek.saturday:
                             {
                                 daysbit |= dayOfWeekBits.saturday;
                             }
@@ -289,9 +289,9 @@ namespace GroupWiseFilr
                     }                    
                 }
                 rc.Pattern.DaysOfWeek = daysbit;
-                rc.Pattern.Index = base.Recurrence.Pattern.Index;
+                rc.Pattern.Index = (weekIndex)base.Recurrence.Pattern.Index;
                 rc.Pattern.Interval = base.Recurrence.Pattern.Interval;
-                rc.Pattern.Type = base.Recurrence.Pattern.Type;
+                rc.Pattern.Type = (recurrencePatternType)base.Recurrence.Pattern.Type;
 
                 rc.Range = new MSTeamsMeetingEventRecurrenceRangeImpl();
                 rc.Range.StartDate = new MSTeamsMeetingEventTimeImpl();
@@ -303,52 +303,52 @@ namespace GroupWiseFilr
 
                 rc.NumberOfOccurrences = base.Recurrence.NumberOfOccurrences;
                 rc.RecurrenceTimeZone = base.Recurrence.RecurrenceTimeZone;
-                rc.Type = base.Recurrence.Type;
+                rc.Type = (recurrenceRangeType)base.Recurrence.Type;
 
                 return rc;
             }
             set {
                 base.Recurrence.Pattern.DayOfMonth = value.Pattern.DayOfMonth;
-                base.Recurrence.Pattern.FirstDayOfWeek = value.Pattern.FirstDayOfWeek;
-                base.Recurrence.Pattern.DaysOfWeek = new List<dayOfWeek>();
+                base.Recurrence.Pattern.FirstDayOfWeek = (JalvoNo.dayOfWeek)value.Pattern.FirstDayOfWeek;
+                base.Recurrence.Pattern.DaysOfWeek = new List<JalvoNo.dayOfWeek>();
                 if ((value.Pattern.DaysOfWeek & dayOfWeekBits.sunday) != 0)
                 {
-                    base.Recurrence.Pattern.DaysOfWeek.Add(dayOfWeek.Sunday);
+                    base.Recurrence.Pattern.DaysOfWeek.Add(JalvoNo.dayOfWeek.sunday);
                 }
                 if ((value.Pattern.DaysOfWeek & dayOfWeekBits.monday) != 0)
                 {
-                    base.Recurrence.Pattern.DaysOfWeek.Add(dayOfWeek.Monday);
+                    base.Recurrence.Pattern.DaysOfWeek.Add(JalvoNo.dayOfWeek.monday);
                 }
                 if ((value.Pattern.DaysOfWeek & dayOfWeekBits.tuesday) != 0)
                 {
-                    base.Recurrence.Pattern.DaysOfWeek.Add(dayOfWeek.Tuesday);
+                    base.Recurrence.Pattern.DaysOfWeek.Add(JalvoNo.dayOfWeek.tuesday);
                 }
                 if ((value.Pattern.DaysOfWeek & dayOfWeekBits.wednesday) != 0)
                 {
-                    base.Recurrence.Pattern.DaysOfWeek.Add(dayOfWeek.Wednesday);
+                    base.Recurrence.Pattern.DaysOfWeek.Add(JalvoNo.dayOfWeek.wednesday);
                 }
                 if ((value.Pattern.DaysOfWeek & dayOfWeekBits.thursday) != 0)
                 {
-                    base.Recurrence.Pattern.DaysOfWeek.Add(dayOfWeek.Thursday);
+                    base.Recurrence.Pattern.DaysOfWeek.Add(JalvoNo.dayOfWeek.thursday);
                 }
                 if ((value.Pattern.DaysOfWeek & dayOfWeekBits.friday) != 0)
                 {
-                    base.Recurrence.Pattern.DaysOfWeek.Add(dayOfWeek.Friday);
+                    base.Recurrence.Pattern.DaysOfWeek.Add(JalvoNo.dayOfWeek.friday);
                 }
                 if ((value.Pattern.DaysOfWeek & dayOfWeekBits.saturday) != 0)
                 {
-                    base.Recurrence.Pattern.DaysOfWeek.Add(dayOfWeek.Saturday);
+                    base.Recurrence.Pattern.DaysOfWeek.Add(JalvoNo.dayOfWeek.saturday);
                 }
-                base.Recurrence.Pattern.Index = value.Pattern.Index; 
+                base.Recurrence.Pattern.Index = (JalvoNo.weekIndex)value.Pattern.Index; 
                 base.Recurrence.Pattern.Interval = value.Pattern.Interval;
-                base.Recurrence.Pattern.Type = value.Pattern.Type;
+                base.Recurrence.Pattern.Type = (JalvoNo.recurrencePatternType)value.Pattern.Type;
                 base.Recurrence.Range.StartDate.DateTime = value.Range.StartDate.DateTime;
                 base.Recurrence.Range.StartDate.TimeZone = value.Range.StartDate.TimeZone;
                 base.Recurrence.Range.EndDate.DateTime = value.Range.EndDate.DateTime;
                 base.Recurrence.Range.EndDate.TimeZone = value.Range.EndDate.TimeZone;
                 base.Recurrence.NumberOfOccurrences = value.NumberOfOccurrences;
                 base.Recurrence.RecurrenceTimeZone = value.RecurrenceTimeZone;
-                base.Recurrence.Type = value.Type;
+                base.Recurrence.Type = (JalvoNo.recurrenceRangeType)value.Type;
             } 
         }
         public new int ReminderMinutesBeforeStart

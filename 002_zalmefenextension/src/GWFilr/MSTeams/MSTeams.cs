@@ -5,7 +5,6 @@ using System.ServiceModel;
 using System.ServiceModel.Security;
 using System.Collections.Generic;
 using System.Runtime.InteropServices; /* for [DllImport] */
-using FilrCmnLib.Sdm;
 using FilrLog;
 using JalvoNo;
 using FilrRestLib;

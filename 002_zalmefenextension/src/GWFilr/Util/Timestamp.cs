@@ -1,6 +1,5 @@
 using System;
 using System.Web.Services.Protocols;
-using FilrCmnLib.Sdm;
 
 namespace GroupWiseFilr
 {

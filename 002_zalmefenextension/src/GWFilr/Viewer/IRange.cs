@@ -1,5 +1,4 @@
 using System;
-using FilrCmnLib.Sdm;
 using System.Xml;
 
 namespace GroupWiseFilr

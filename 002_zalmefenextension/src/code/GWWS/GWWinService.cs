@@ -4,7 +4,6 @@ using System.ServiceModel;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 
-using FilrCmnLib;
 using JalvoNo;
 
 

@@ -12,7 +12,6 @@ using System.Web.Services.Protocols;
 using System.Web;
 using JalvoNo;
 using FilrRestLib;
-using FilrCmnLib;
 
 
 namespace GroupWiseFilr

@@ -26,76 +26,76 @@ namespace GroupWiseFilr
                 {
                     switch (base.Pattern.DaysOfWeek.ElementAt(i))
                     {
-                        case dayOfWeek.sunday:
+                        case JalvoNo.dayOfWeek.sunday:
                             f |= dayOfWeekBits.sunday;
                             break;
-                        case dayOfWeek.monday:
+                        case JalvoNo.dayOfWeek.monday:
                             f |= dayOfWeekBits.monday;
                             break;
-                        case dayOfWeek.tuesday:
+                        case JalvoNo.dayOfWeek.tuesday:
                             f |= dayOfWeekBits.tuesday;
                             break;
-                        case dayOfWeek.wednesday:
+                        case JalvoNo.dayOfWeek.wednesday:
                             f |= dayOfWeekBits.wednesday;
                             break;
-                        case dayOfWeek.thursday:
+                        case JalvoNo.dayOfWeek.thursday:
                             f |= dayOfWeekBits.thursday;
                             break;
-                        case dayOfWeek.friday:
+                        case JalvoNo.dayOfWeek.friday:
                             f |= dayOfWeekBits.friday;
                             break;
-                        case dayOfWeek.saturday:
+                        case JalvoNo.dayOfWeek.saturday:
                             f |= dayOfWeekBits.saturday;
                             break;
                     }
                 }
                 retVal.DaysOfWeek = f;
 
-                retVal.FirstDayOfWeek = base.Pattern.FirstDayOfWeek;
+                retVal.FirstDayOfWeek = (dayOfWeek)base.Pattern.FirstDayOfWeek;
                 retVal.DayOfMonth = base.Pattern.DayOfMonth;
-                retVal.Index = base.Pattern.Index;
-                retVal.Type = base.Pattern.Type;
+                retVal.Index = (weekIndex)base.Pattern.Index;
+                retVal.Type = (recurrencePatternType)base.Pattern.Type;
 
                 return retVal;
             }
             set
             {
                 base.Pattern.Interval = value.Interval;
-                base.Pattern.DaysOfWeek = new List<dayOfWeek>();
+                base.Pattern.DaysOfWeek = new List<JalvoNo.dayOfWeek>();
 
                 if ((value.DaysOfWeek & dayOfWeekBits.sunday) != 0)
                 {
-                    base.Pattern.DaysOfWeek.Add(dayOfWeek.sunday);
+                    base.Pattern.DaysOfWeek.Add(JalvoNo.dayOfWeek.sunday);
                 }
                 if ((value.DaysOfWeek & dayOfWeekBits.monday) != 0)
                 {
-                    base.Pattern.DaysOfWeek.Add(dayOfWeek.monday);
+                    base.Pattern.DaysOfWeek.Add(JalvoNo.dayOfWeek.monday);
                 }
                 if ((value.DaysOfWeek & dayOfWeekBits.tuesday) != 0)
                 {
-                    base.Pattern.DaysOfWeek.Add(dayOfWeek.tuesday);
+                    base.Pattern.DaysOfWeek.Add(JalvoNo.dayOfWeek.tuesday);
                 }
                 if ((value.DaysOfWeek & dayOfWeekBits.wednesday) != 0)
                 {
-                    base.Pattern.DaysOfWeek.Add(dayOfWeek.wednesday);
+                    base.Pattern.DaysOfWeek.Add(JalvoNo.dayOfWeek.wednesday);
                 }
                 if ((value.DaysOfWeek & dayOfWeekBits.thursday) != 0)
                 {
-                    base.Pattern.DaysOfWeek.Add(dayOfWeek.thursday);
+                    base.Pattern.DaysOfWeek.Add(JalvoNo.dayOfWeek.thursday);
                 }
                 if ((value.DaysOfWeek & dayOfWeekBits.friday) != 0)
                 {
-                    base.Pattern.DaysOfWeek.Add(dayOfWeek.friday);
+                    base.Pattern.DaysOfWeek.Add(JalvoNo.dayOfWeek.friday);
                 }
                 if ((value.DaysOfWeek & dayOfWeekBits.saturday) != 0)
                 {
-                    base.Pattern.DaysOfWeek.Add(dayOfWeek.saturday);
+                    base.Pattern.DaysOfWeek.Add(JalvoNo.dayOfWeek.saturday);
                 }
 
-                base.Pattern.FirstDayOfWeek = value.FirstDayOfWeek;
+                base.Pattern.FirstDayOfWeek = (JalvoNo.dayOfWeek)value.FirstDayOfWeek;
                 base.Pattern.DayOfMonth = value.DayOfMonth;
-                base.Pattern.Index = value.Index;
-                base.Pattern.Type = value.Type;
+                base.Pattern.Index = (JalvoNo.weekIndex)value.Index;
+                base.Pattern.Type = (JalvoNo.recurrencePatternType)value.Type;
             }
         }
         public IMSTeamsMeetingEventRecurrenceRange Range
@@ -128,6 +128,6 @@ namespace GroupWiseFilr
         }
         public int NumberOfOccurrences { get => base.NumberOfOccurrences; set => base.NumberOfOccurrences = value; }
         public string RecurrenceTimeZone { get => base.RecurrenceTimeZone; set => base.RecurrenceTimeZone = value; }
-        public recurrenceRangeType Type { get => base.Type; set => base.Type = value; }
+        public recurrenceRangeType Type { get => (recurrenceRangeType)base.Type; set => base.Type = (JalvoNo.recurrenceRangeType)value; }
     }
 }

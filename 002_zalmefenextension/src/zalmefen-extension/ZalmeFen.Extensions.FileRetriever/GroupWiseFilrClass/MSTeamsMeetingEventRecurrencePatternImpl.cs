@@ -23,25 +23,25 @@ namespace GroupWiseFilr
                 {
                     switch (base.DaysOfWeek.ElementAt(i))
                     {
-                        case dayOfWeek.sunday:
+                        case JalvoNo.dayOfWeek.sunday:
                             retVal |= dayOfWeekBits.sunday;
                             break;
-                        case dayOfWeek.monday:
+                        case JalvoNo.dayOfWeek.monday:
                             retVal |= dayOfWeekBits.monday;
                             break;
-                        case dayOfWeek.tuesday:
+                        case JalvoNo.dayOfWeek.tuesday:
                             retVal |= dayOfWeekBits.tuesday;
                             break;
-                        case dayOfWeek.wednesday:
+                        case JalvoNo.dayOfWeek.wednesday:
                             retVal |= dayOfWeekBits.wednesday;
                             break;
-                        case dayOfWeek.thursday:
+                        case JalvoNo.dayOfWeek.thursday:
                             retVal |= dayOfWeekBits.thursday;
                             break;
-                        case dayOfWeek.friday:
+                        case JalvoNo.dayOfWeek.friday:
                             retVal |= dayOfWeekBits.friday;
                             break;
-                        case dayOfWeek.saturday:
+                        case JalvoNo.dayOfWeek.saturday:
                             retVal |= dayOfWeekBits.saturday;
                             break;
                     }
@@ -50,41 +50,41 @@ namespace GroupWiseFilr
             }
             set
             {
-                base.DaysOfWeek = new List<dayOfWeek>();
+                base.DaysOfWeek = new List<JalvoNo.dayOfWeek>();
 
                 if((value & dayOfWeekBits.sunday) != 0)
                 {
-                    base.DaysOfWeek.Add(dayOfWeek.sunday);
+                    base.DaysOfWeek.Add(JalvoNo.dayOfWeek.sunday);
                 }
                 if ((value & dayOfWeekBits.monday) != 0)
                 {
-                    base.DaysOfWeek.Add(dayOfWeek.monday);
+                    base.DaysOfWeek.Add(JalvoNo.dayOfWeek.monday);
                 }
                 if ((value & dayOfWeekBits.tuesday) != 0)
                 {
-                    base.DaysOfWeek.Add(dayOfWeek.tuesday);
+                    base.DaysOfWeek.Add(JalvoNo.dayOfWeek.tuesday);
                 }
                 if ((value & dayOfWeekBits.wednesday) != 0)
                 {
-                    base.DaysOfWeek.Add(dayOfWeek.wednesday);
+                    base.DaysOfWeek.Add(JalvoNo.dayOfWeek.wednesday);
                 }
                 if ((value & dayOfWeekBits.thursday) != 0)
                 {
-                    base.DaysOfWeek.Add(dayOfWeek.thursday);
+                    base.DaysOfWeek.Add(JalvoNo.dayOfWeek.thursday);
                 }
                 if ((value & dayOfWeekBits.friday) != 0)
                 {
-                    base.DaysOfWeek.Add(dayOfWeek.friday);
+                    base.DaysOfWeek.Add(JalvoNo.dayOfWeek.friday);
                 }
                 if ((value & dayOfWeekBits.saturday) != 0)
                 {
-                    base.DaysOfWeek.Add(dayOfWeek.saturday);
+                    base.DaysOfWeek.Add(JalvoNo.dayOfWeek.saturday);
                 }
             }
         }
-        public dayOfWeek FirstDayOfWeek { get => base.FirstDayOfWeek; set => base.FirstDayOfWeek = value; }
-        public weekIndex Index { get => base.Index; set => base.Index = value; }
+        public dayOfWeek FirstDayOfWeek { get => (dayOfWeek)base.FirstDayOfWeek; set => base.FirstDayOfWeek = (JalvoNo.dayOfWeek)value; }
+        public weekIndex Index { get => (weekIndex)base.Index; set => base.Index = (JalvoNo.weekIndex)value; }
         public int Interval { get => base.Interval; set => base.Interval = value; }
-        public recurrencePatternType Type { get => base.Type; set => base.Type = value; }
+        public recurrencePatternType Type { get => (recurrencePatternType)base.Type; set => base.Type = (JalvoNo.recurrencePatternType)value; }
     }
 }

@@ -9,6 +9,13 @@ namespace Tests
 {
     public class HelperTests
     {
+        public HelperTests()
+        {
+            // HTMLSecurityClass brings in AngleSharp, which registers an encoding provider that
+            // breaks a later start of the in-process stand-in listener under Mono: start it first.
+            Assert.NotNull(StandIns.Server);
+        }
+
         [Fact]
         public void SanitizeHTMLRemovesScriptsAndKeepsMailLinks()
         {

@@ -175,6 +175,8 @@ namespace GroupWiseFilr
 
         public static ITreeEntry Create( Teaming service, FilrBinder node )
         {
+            if (node.EntityType == "workspace")
+                return (ITreeEntry)new Workspace( service, node );
             return (ITreeEntry)new Folder( service, node );
         }
 

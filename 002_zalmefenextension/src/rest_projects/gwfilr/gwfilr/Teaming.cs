@@ -1328,7 +1328,7 @@ namespace GroupWiseFilr
             {
                 if (ResolveException(exSearch) == SUCCESS)
                 {
-                    json_data = restClient.GET(webAddress);
+                    json_data = restClient.POST(webAddress, query);
                 }
                 else
                     throw exSearch;
@@ -2010,7 +2010,8 @@ namespace GroupWiseFilr
                 file = name,
                 fileName = name,
                 _this = restClient,
-                result = restClient.POST(webAddress, String.Empty, FilrStrings.ApplicationUrlEncodedString)
+                result = restClient.POST(webAddress, String.Empty, FilrStrings.ApplicationUrlEncodedString),
+                done = true
             });
         }
 

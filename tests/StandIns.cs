@@ -1,0 +1,31 @@
+using System;
+using System.IO;
+using ServiceStandIns;
+
+namespace Tests
+{
+    // the stand-in services, started once in-process on a free port
+    internal static class StandIns
+    {
+        private static readonly Lazy<StandInServer> s_server = new Lazy<StandInServer>(() =>
+        {
+            StandInServer server = new StandInServer(StandInServer.FreePort());
+            server.Start();
+            return server;
+        });
+
+        public static StandInServer Server { get { return s_server.Value; } }
+
+        // the Filr address the host passes to Teaming.Init
+        public static string FilrUrl { get { return Server.BaseUrl + "/ssf/ws/TeamingService"; } }
+
+        public static string TempFile(string name, string content)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "gwfilr-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, name);
+            File.WriteAllText(path, content);
+            return path;
+        }
+    }
+}

@@ -193,5 +193,110 @@ namespace Tests
             Assert.Equal(new[] { word + ".txt", "plain.txt" }, Enumerable.Range(0, mine.Count).Select(i => ((ISearchFile)mine.Item(i)).FileName));
             Assert.Equal(0, teaming.Search2(word, 0, 10, true, true).Count);
         }
+    
+        private static string AddReply(long entryId, string title, string text)
+        {
+            using (WebClient client = new WebClient())
+            {
+                client.Credentials = new NetworkCredential("bob", "bob-secret");
+                client.Headers[HttpRequestHeader.Authorization] = "Basic " + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("bob:bob-secret"));
+                client.Headers[HttpRequestHeader.ContentType] = "application/json";
+                return client.UploadString(StandIns.Server.BaseUrl + "/rest/folder_entries/" + entryId + "/replies",
+                    "{\"title\": \"" + title + "\", \"description\": {\"text\": \"" + text + "\"}}");
+            }
+        }
+
+        [Fact]
+        public void F6_FileAndEntryInformation()
+        {
+            ITeaming teaming = Login();
+            string folderName = Unique("Info");
+            IFolder folder = MyFilesFolder(teaming, folderName);
+            IAttachedFile file = Upload(folder, "photo.png", "not really a png");
+            Assert.Contains("/ssf/permalink/folderEntry/" + file.Id, teaming.GetFileEntryUrl(0, file.FileId));
+            Assert.Equal(16ul, teaming.GetFileEntrySize(0, file.FileId));
+            Uri uri = new Uri(StandIns.FilrUrl);
+            Assert.Equal("\\\\127.0.0.1@" + uri.Port + "\\DavWWWRoot\\my_files\\My Files Storage\\" + folderName + "\\photo.png", teaming.GetWebDavUNCPath(0, file.FileId));
+            Assert.Equal("not really a png", System.Text.Encoding.UTF8.GetString(teaming.GetThumbnail(file.Id, file.FileId)));
+            Assert.Null(teaming.GetThumbnail(file.Id, Upload(folder, "a.txt", "text").FileId));
+            FolderEntry entry = folder.AddFolderEntry("Plan", "<b>Launch</b> in May", true);
+            Assert.Equal("<b>Launch</b> in May", teaming.GetDescription(entry.Id, true));
+            Assert.Equal("Launch in May", teaming.GetDescription(entry.Id, false));
+            Assert.True(entry.UpdateDescription("<i>Launch</i> in June"));
+            Assert.Equal("<i>Launch</i> in June", teaming.GetDescription(entry.Id, true));
+            AddReply(entry.Id, "Re: Plan", "June works");
+            IGWFilrFolderEntry details = teaming.GetFolderEntry(entry.Id);
+            Assert.Equal("Ann Lee", details.CreatedBy());
+            Assert.Equal(folderName, details.GetFolderName());
+            IVibeComment comment = All<IVibeComment>(details.GetComments()).Single();
+            Assert.Equal("June works", comment.Body);
+            Assert.Equal("Bob Stone", comment.GetCreator());
+            Assert.Null(teaming.GetFolderEntry(999999));
+            Assert.Null(teaming.GetDescription(999999, true));
+            Assert.True(teaming.GetFilesCanNeverExpire());
+        }
+
+        [Fact]
+        public void F7_DownloadFilesAndMailAttachments()
+        {
+            ITeaming teaming = Login();
+            IAttachedFile file = Upload(MyFilesFolder(teaming, Unique("Download")), "report.txt", "quarterly numbers");
+            string target = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+            string error = "";
+            teaming.GetEntryAttachment(file.Id, file.FileId, target, ref error);
+            Assert.Equal("quarterly numbers", File.ReadAllText(target));
+            Assert.Throws<WebException>(() => teaming.GetEntryAttachment(file.Id, "999999", target, ref error));
+            Assert.Equal("Not Found", error);
+            IAttachedFile mailed = Wait(teaming.UploadAttachmentAsync(StandIns.TempFile("memo.txt", "memo body"), "memo.txt", "Memo", 3, 2));
+            error = "";
+            teaming.GetEmailEntryAttachment(mailed.Id, mailed.FileId, target, ref error);
+            Assert.Equal("memo body", File.ReadAllText(target));
+            teaming.DownloadUrl(mailed.Href, target + ".2");
+            Assert.Equal("memo body", File.ReadAllText(target + ".2"));
+        }
+
+        [Fact]
+        public void F8_ShareWithUsersExternalPeopleAndByPublicLink()
+        {
+            ITeaming teaming = Login();
+            IAttachedFile file = Upload(MyFilesFolder(teaming, Unique("Share")), "deck.txt", "slides");
+            long bob = teaming.GetUserByEmail("bob@example.com").Id;
+            Assert.True(teaming.ShareFileInternal(file.Id, bob, true, 0));
+            Assert.False(teaming.ShareFileInternal(file.Id, 999999, true, 0));
+            Assert.True(teaming.ShareFileExternal(file.Id, "guest@example.org", false, 5));
+            Assert.False(teaming.ShareFileExternal(file.Id, "", false, 5));
+            string link = teaming.GetPublicLink(file.Id, 10);
+            Assert.Contains("/deck.txt", link);
+            using (WebClient client = new WebClient())
+                Assert.Equal("slides", client.DownloadString(link));
+            Assert.Null(teaming.GetPublicLink(999999, 10));
+        }
+
+        [Fact]
+        public void F9_AnUploadCanBeCancelled()
+        {
+            ITeaming teaming = Login();
+            IFolder folder = MyFilesFolder(teaming, Unique("Cancel"));
+            string path = StandIns.TempFile("big.bin", new string('x', 48 * 1024 * 1024));
+            IFileProgress progress = teaming.UploadFileAsync(((ITreeEntry)folder).Id, path, null);
+            progress.Cancel();
+            Assert.Null(Wait(progress));
+            Assert.False(teaming.CheckFileExists(((ITreeEntry)folder).Id, "big.bin"));
+        }
+
+        [Fact]
+        public void F10_MailAttachmentsThroughFilr()
+        {
+            ITeaming teaming = Login();
+            IAttachedFile file = Upload(MyFilesFolder(teaming, Unique("Mail")), "contract.txt", "terms");
+            IFileProgress progress = teaming.MailOneFilrFile(file.FileId, "contract.txt", "Contract", 7, 3);
+            Assert.True(progress.IsDone());
+            IAttachedFile mailed = progress.getResult();
+            Assert.Equal("contract.txt", mailed.FileName);
+            using (WebClient client = new WebClient())
+                Assert.Equal("terms", client.DownloadString(mailed.Href));
+            teaming.UpdateRecipients(long.Parse(mailed.FileId), "Contract v2", 7, 3, "bob@example.com");
+            Assert.Throws<WebException>(() => teaming.UpdateRecipients(999999, "x", 0, 0, ""));
+        }
     }
 }

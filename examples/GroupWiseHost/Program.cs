@@ -2,8 +2,11 @@
 // (creates them and calls them), one action each, on the files named on the command line.
 //   GroupWiseHost mail <mail.html>          sanitize, remove invisible text, strip replies
 //   GroupWiseHost zip <folder> <out.zip>    zip a folder
+//   GroupWiseHost filr <url> <user> <password> <file>
+//                                           log in to Filr, list, upload, share, download
 using System;
 using System.IO;
+using System.Threading;
 using GroupWiseFilr;
 
 namespace GroupWiseHost
@@ -32,8 +35,37 @@ namespace GroupWiseHost
                 Console.WriteLine(ok ? "zipped " + args[1] + " to " + args[2] : "could not zip " + args[1]);
                 return ok ? 0 : 1;
             }
-            Console.WriteLine("usage: GroupWiseHost mail <mail.html> | zip <folder> <out.zip>");
+            if (args.Length == 5 && args[0] == "filr")
+                return Filr(args[1], args[2], args[3], args[4]);
+            Console.WriteLine("usage: GroupWiseHost mail <mail.html> | zip <folder> <out.zip> | filr <url> <user> <password> <file>");
             return 2;
+        }
+    
+        static int Filr(string url, string user, string password, string file)
+        {
+            ITeaming teaming = new Teaming();
+            uint rc = teaming.Init(url, user, password, true);
+            Console.WriteLine("Init: " + rc);
+            if (rc != 0)
+                return 1;
+            long folderId = teaming.GetFolderIdOrCreate("GroupWise uploads");
+            foreach (ITreeEntry folder in teaming.GetMyFilesFolders())
+                Console.WriteLine("My Files folder: " + folder.Title + " (" + folder.Id + ")");
+            IFileProgress progress = teaming.UploadFileAsync(folderId, file, null);
+            while (!progress.IsDone())
+            {
+                Console.WriteLine("uploading: " + progress.GetPercentage() + "%");
+                Thread.Sleep(100);
+            }
+            IAttachedFile uploaded = progress.getResult();
+            Console.WriteLine("uploaded: " + uploaded.FileName + " (file " + uploaded.FileId + ", entry " + uploaded.Id + ")");
+            Console.WriteLine("size on the server: " + teaming.GetFileEntrySize(folderId, uploaded.FileId) + " bytes");
+            Console.WriteLine("public link: " + teaming.GetPublicLink(uploaded.Id, 7));
+            string copy = Path.Combine(Path.GetTempPath(), "downloaded-" + uploaded.FileName);
+            string error = "";
+            teaming.GetEntryAttachment(uploaded.Id, uploaded.FileId, copy, ref error);
+            Console.WriteLine("downloaded to " + copy + ": " + File.ReadAllText(copy));
+            return 0;
         }
     }
 }

@@ -64,7 +64,7 @@ namespace ServiceStandIns
 
         private class MailRec
         {
-            public long ShareId, EntityId, Token, OwnerId;
+            public long ShareId, EntityId, OwnerId;
             public string Name, Subject, Recipients = "";
             public byte[] Data;
             public int DaysToExpire, DownloadLimit;
@@ -138,7 +138,7 @@ namespace ServiceStandIns
                 if (user == null)
                 {
                     ex.Header("WWW-Authenticate", "Basic realm=\"Filr\"");
-                    ex.Status(401, "Unauthorized");
+                    Error(ex, 401, "Unauthorized");  
                     return;
                 }
                 Route(ex, user, path.TrimEnd('/'));
@@ -191,7 +191,7 @@ namespace ServiceStandIns
                 }));
             else if ((m = Regex.Match(path, @"^/files/mail_attachment/(\d+)$")).Success && get)
             {
-                MailRec mail = m_mail.Values.FirstOrDefault(x => x.EntityId.ToString() == m.Groups[1].Value && x.Token.ToString() == ex.Query("attachment_token"));
+                MailRec mail = m_mail.Values.FirstOrDefault(x => x.EntityId.ToString() == m.Groups[1].Value && x.ShareId.ToString() == ex.Query("attachment_token"));
                 Found(ex, mail, x => ex.Bytes(x.Data));
             }
             else if ((m = Regex.Match(path, @"^/files/(\d+)(/.*)?$")).Success)
@@ -214,7 +214,29 @@ namespace ServiceStandIns
                     ex.Json(MailJson(mail));
                 });
             else
-                ex.Status(404, "Not Found");
+                Error(ex, 404, "Not Found");
+        }
+
+        private static void Error(Exchange ex, int status, string message)
+        {
+            ex.Json(new FilrWebExceptionData { ExceptionCode = "ERROR_" + status, ExceptionMessage = message }, status);
+        }
+
+        // the links handed out to people without an account: public-link shares and mail attachments
+        public void HandlePublic(Exchange ex, string path)
+        {
+            lock (m_lock)
+            {
+                Match m = Regex.Match(path, @"^/ssf/s/readFile/(share|mail)/(\d+)/");
+                ShareRec share = m.Success && m.Groups[1].Value == "share" ? m_shares.FirstOrDefault(x => x.Id.ToString() == m.Groups[2].Value && x.Type == "public_link") : null;
+                MailRec mail = m.Success && m.Groups[1].Value == "mail" ? Lookup(m_mail, m.Groups[2].Value) : null;
+                if (share != null && m_entries[share.EntryId].IsFile)
+                    ex.Bytes(m_files[share.EntryId].Data);
+                else if (mail != null)
+                    ex.Bytes(mail.Data);
+                else
+                    Error(ex, 404, "Not Found");
+            }
         }
 
         private static T Lookup<T>(Dictionary<long, T> map, string id) where T : class
@@ -227,7 +249,7 @@ namespace ServiceStandIns
         private static void Found<T>(Exchange ex, T value, Action<T> action) where T : class
         {
             if (value == null)
-                ex.Status(404, "Not Found");
+                Error(ex, 404, "Not Found");
             else
                 action(value);
         }
@@ -253,7 +275,7 @@ namespace ServiceStandIns
             {
                 string title = ex.BodyJson<FilrFolder>().Title;
                 if (m_binders.Values.Any(c => c.ParentId == b.Id && c.Title == title))
-                    ex.Status(409, "A folder with that name exists");
+                    Error(ex, 409, "A folder with that name exists");
                 else
                 {
                     BinderRec folder = AddBinder(title, b.Id, false);
@@ -267,7 +289,7 @@ namespace ServiceStandIns
             {
                 string name = ex.Query("file_name");
                 if (m_entries.Values.Any(e => e.BinderId == b.Id && e.IsFile && m_files[e.Id].Name == name))
-                    ex.Status(409, "A file with that name exists");
+                    Error(ex, 409, "A file with that name exists");
                 else
                     ex.Json(EntryJson(AddFileEntry(user, b.Id, name, ex.Body())));
             }
@@ -277,6 +299,7 @@ namespace ServiceStandIns
                 EntryRec e = NewEntry(user, b.Id, body.Title, false);
                 if (body.description != null)
                     e.DescText = body.description.Text ?? "";
+                e.DescFormat = ex.BodyText().Contains("\"html\"") ? "html" : "text";
                 ex.Json(EntryJson(e));
             }
             else if (rest == "/team_members" && get && b.Members != null)
@@ -286,7 +309,7 @@ namespace ServiceStandIns
                     Count = b.Members.Count, Total = b.Members.Count
                 });
             else
-                ex.Status(404, "Not Found");
+                Error(ex, 404, "Not Found");
         }
 
         private void EntryRoute(Exchange ex, UserRec user, EntryRec e, string rest)
@@ -340,7 +363,7 @@ namespace ServiceStandIns
             else if (rest == "/shares" && post)
                 AddShare(ex, user, e);
             else
-                ex.Status(404, "Not Found");
+                Error(ex, 404, "Not Found");
         }
 
         private void FileRoute(Exchange ex, UserRec user, FileRec f, string rest)
@@ -359,7 +382,7 @@ namespace ServiceStandIns
             else if (rest == "/thumbnail" && ex.Method == "GET" && Regex.IsMatch(f.Name, @"\.(png|jpe?g|gif)$", RegexOptions.IgnoreCase))
                 ex.Bytes(f.Data, "image/" + f.Name.Substring(f.Name.LastIndexOf('.') + 1).ToLowerInvariant());
             else
-                ex.Status(404, "Not Found");
+                Error(ex, 404, "Not Found");
         }
 
         private void AddShare(Exchange ex, UserRec user, EntryRec e)
@@ -374,17 +397,17 @@ namespace ServiceStandIns
             };
             if (s.Type == "user" && Lookup(m_users, rcp.ID) == null)
             {
-                ex.Status(400, "Unknown recipient");
+                Error(ex, 400, "Unknown recipient");
                 return;
             }
             if (s.Type == "external_user" && string.IsNullOrEmpty(s.Email))
             {
-                ex.Status(400, "An external share needs an email address");
+                Error(ex, 400, "An external share needs an email address");
                 return;
             }
             if (s.DaysToExpire <= 0 && !AllowShareToNeverExpire)
             {
-                ex.Status(400, "Shares must expire");
+                Error(ex, 400, "Shares must expire");
                 return;
             }
             if (s.Type == "user")
@@ -397,7 +420,7 @@ namespace ServiceStandIns
         {
             MailRec mail = new MailRec
             {
-                ShareId = m_nextId++, EntityId = m_nextId++, Token = m_nextId++, OwnerId = user.Id,
+                ShareId = m_nextId++, EntityId = m_nextId++, OwnerId = user.Id,
                 Name = ex.Query("file_name"), Subject = ex.Query("subject"), Data = data,
                 DaysToExpire = ex.QueryInt("days_to_expire", 0), DownloadLimit = ex.QueryInt("download_limit", 0)
             };
@@ -623,7 +646,7 @@ namespace ServiceStandIns
             {
                 ShareId = (int)mail.ShareId, AttachedEntity = (int)mail.EntityId, AttachmentName = mail.Name,
                 AttachmentSize = mail.Data.Length, LinkDownloadLimit = mail.DownloadLimit, LinkDownloadsAvailable = mail.DownloadLimit,
-                MailLink = new FilrEmailLink { Rel = "mail_link", Href = m_base + "/rest/files/mail_attachment/" + mail.EntityId + "?attachment_token=" + mail.Token }
+                MailLink = new FilrEmailLink { Rel = "mail_link", Href = m_base + "/ssf/s/readFile/mail/" + mail.ShareId + "/" + Uri.EscapeDataString(mail.Name ?? "") }
             };
         }
     }

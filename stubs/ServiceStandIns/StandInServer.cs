@@ -71,6 +71,8 @@ namespace ServiceStandIns
                 string path = context.Request.Url.AbsolutePath;
                 if (path.StartsWith("/rest/") || path == "/rest")
                     m_filr.Handle(ex, path.Substring(5));
+                else if (path.StartsWith("/ssf/s/readFile/"))
+                    m_filr.HandlePublic(ex, path);
                 else
                     ex.Status(404);
             }
@@ -127,6 +129,8 @@ namespace ServiceStandIns
                 using (MemoryStream ms = new MemoryStream())
                 {
                     m_context.Request.InputStream.CopyTo(ms);
+                    if (m_context.Request.ContentLength64 > ms.Length)
+                        throw new System.IO.IOException("The request body was cut off");
                     m_body = ms.ToArray();
                 }
             }

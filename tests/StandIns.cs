@@ -11,6 +11,8 @@ namespace Tests
         {
             StandInServer server = new StandInServer(StandInServer.FreePort());
             server.Start();
+            // the tests' configuration: the sign-in services are the stand-in's
+            GroupWiseFilr.Properties.Settings.Default["ZoomSignInUrl"] = server.BaseUrl + "/zoom";
             return server;
         });
 
@@ -18,6 +20,9 @@ namespace Tests
 
         // the Filr address the host passes to Teaming.Init
         public static string FilrUrl { get { return Server.BaseUrl + "/ssf/ws/TeamingService"; } }
+
+        // the Zoom API address the host passes to Zoom.Init
+        public static string ZoomApiUrl { get { return Server.BaseUrl + "/zoom/v2"; } }
 
         public static string TempFile(string name, string content)
         {

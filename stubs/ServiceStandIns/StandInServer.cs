@@ -16,6 +16,7 @@ namespace ServiceStandIns
     {
         private readonly HttpListener m_listener = new HttpListener();
         private readonly FilrStandIn m_filr;
+        private readonly ZoomStandIn m_zoom = new ZoomStandIn();
 
         public StandInServer(int port)
         {
@@ -26,6 +27,7 @@ namespace ServiceStandIns
 
         public string BaseUrl { get; private set; }
         public FilrStandIn Filr { get { return m_filr; } }
+        public ZoomStandIn Zoom { get { return m_zoom; } }
 
         public void Start()
         {
@@ -71,6 +73,8 @@ namespace ServiceStandIns
                 string path = context.Request.Url.AbsolutePath;
                 if (path.StartsWith("/rest/") || path == "/rest")
                     m_filr.Handle(ex, path.Substring(5));
+                else if (path.StartsWith("/zoom/"))
+                    m_zoom.Handle(ex, path.Substring(5));
                 else if (path.StartsWith("/ssf/s/readFile/"))
                     m_filr.HandlePublic(ex, path);
                 else

@@ -334,7 +334,7 @@ namespace GroupWiseFilr
                         bool bProxyFail = false;
 
                         // Get the authorization token
-                        string fetchUrl = "https://zoom.us/oauth/authorize?client_id=" + restClient.ZoomClientId + "&response_type=code&redirect_uri=https%3A%2F%2Fwww.quabevex.com%2Fgwprod";
+                        string fetchUrl = Properties.Settings.Default.ZoomSignInUrl + "/oauth/authorize?client_id=" + restClient.ZoomClientId + "&response_type=code&redirect_uri=https%3A%2F%2Fwww.quabevex.com%2Fgwprod";
                         restClient.GetCodeVerifierAndChallenge(ref restClient.code_Verifier, ref restClient.code_ChallengeUrlSafeEncode);
                         fetchUrl += "&code_challenge=" + restClient.code_ChallengeUrlSafeEncode + "&code_challenge_method=sha256";
                         string asRedirect;
@@ -1268,7 +1268,7 @@ namespace GroupWiseFilr
         {
             if (userAccountType <= 1)
                 return false;
-            bool bRet = true;
+            bool bRet = false;
             if (zoomUsers == null)
             {
                 try

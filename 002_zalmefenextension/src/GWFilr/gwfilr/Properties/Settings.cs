@@ -7,6 +7,17 @@ namespace GroupWiseFilr.Properties {
         }
 
         /// <summary>
+        /// Abstract:   the Zoom sign-in service (authorize and token)
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://zoom.us")]
+        public string ZoomSignInUrl {
+            get {
+                return ((string)(this["ZoomSignInUrl"]));
+            }
+        }
+
+        /// <summary>
         /// Abstract:   SettingChanging Event
         /// </summary>
         /// <param name="sender">the SettingChanging event sender</param>

@@ -4,6 +4,7 @@
 //   GroupWiseHost zip <folder> <out.zip>    zip a folder
 //   GroupWiseHost filr <url> <user> <password> <file>
 //                                           log in to Filr, list, upload, share, download
+//   GroupWiseHost zoom <api-url> <user>     sign in to Zoom, schedule, read, edit, delete a meeting
 using System;
 using System.IO;
 using System.Threading;
@@ -37,7 +38,9 @@ namespace GroupWiseHost
             }
             if (args.Length == 5 && args[0] == "filr")
                 return Filr(args[1], args[2], args[3], args[4]);
-            Console.WriteLine("usage: GroupWiseHost mail <mail.html> | zip <folder> <out.zip> | filr <url> <user> <password> <file>");
+            if (args.Length == 3 && args[0] == "zoom")
+                return ZoomMeeting(args[1], args[2]);
+            Console.WriteLine("usage: GroupWiseHost mail <mail.html> | zip <folder> <out.zip> | filr <url> <user> <password> <file> | zoom <api-url> <user>");
             return 2;
         }
     
@@ -65,6 +68,38 @@ namespace GroupWiseHost
             string error = "";
             teaming.GetEntryAttachment(uploaded.Id, uploaded.FileId, copy, ref error);
             Console.WriteLine("downloaded to " + copy + ": " + File.ReadAllText(copy));
+            return 0;
+        }
+    
+        static int ZoomMeeting(string url, string user)
+        {
+            IZoom zoom = new Zoom();
+            string refreshToken = "";
+            uint rc = zoom.Init(url);
+            if (rc == 0)
+                rc = zoom.Login(user, "password-that-protects-the-token", ref refreshToken);
+            Console.WriteLine("Login: " + rc);
+            if (rc != 0)
+                return 1;
+            string error = "";
+            IZoomMeetingRequest request = zoom.CreateMeetingRequest();
+            request.Topic = "Project kick-off";
+            request.Type = 2;
+            request.StartTime = DateTime.UtcNow.AddDays(1).ToString("yyyy-MM-dd'T'HH:00:00'Z'");
+            request.Duration = 30;
+            request.SettingsRequest = zoom.ZoomGetSettings(ref error, true);
+            IZoomMeeting meeting = zoom.ScheduleZoomMeeting(request, ref error);
+            Console.WriteLine("scheduled " + meeting.Id + ": " + meeting.JoinUrl + " (passcode " + meeting.Password + ")");
+            Console.WriteLine("phone numbers: " + meeting.PhoneNumbers);
+            Console.WriteLine("one tap mobile:" + meeting.OneTapMobile);
+            request.Topic = "Project kick-off (moved)";
+            request.Duration = 60;
+            zoom.ZoomEditMeeting(meeting.Id.ToString(), request, ref error);
+            IZoomMeeting read = zoom.ZoomGetMeeting(meeting.Id.ToString(), ref error);
+            Console.WriteLine("after the edit: " + read.Topic + ", " + read.Duration + " minutes");
+            zoom.ZoomDeleteMeeting(meeting.Id.ToString(), ref error);
+            error = "";
+            Console.WriteLine("after the delete: id " + zoom.ZoomGetMeeting(meeting.Id.ToString(), ref error).Id + (error != "" ? " (not found)" : ""));
             return 0;
         }
     }

@@ -13,6 +13,7 @@ namespace Tests
             server.Start();
             // the tests' configuration: the sign-in services are the stand-in's
             GroupWiseFilr.Properties.Settings.Default["ZoomSignInUrl"] = server.BaseUrl + "/zoom";
+            GroupWiseFilr.Properties.Settings.Default["WebExSignInUrl"] = server.BaseUrl + "/webex/v1";
             return server;
         });
 
@@ -23,6 +24,9 @@ namespace Tests
 
         // the Zoom API address the host passes to Zoom.Init
         public static string ZoomApiUrl { get { return Server.BaseUrl + "/zoom/v2"; } }
+
+        // the WebEx API address the host passes to WebEx.Init
+        public static string WebExApiUrl { get { return Server.BaseUrl + "/webex/v1"; } }
 
         public static string TempFile(string name, string content)
         {

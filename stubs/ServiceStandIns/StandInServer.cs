@@ -17,6 +17,7 @@ namespace ServiceStandIns
         private readonly HttpListener m_listener = new HttpListener();
         private readonly FilrStandIn m_filr;
         private readonly ZoomStandIn m_zoom = new ZoomStandIn();
+        private readonly WebExStandIn m_webex = new WebExStandIn();
 
         public StandInServer(int port)
         {
@@ -28,6 +29,7 @@ namespace ServiceStandIns
         public string BaseUrl { get; private set; }
         public FilrStandIn Filr { get { return m_filr; } }
         public ZoomStandIn Zoom { get { return m_zoom; } }
+        public WebExStandIn WebEx { get { return m_webex; } }
 
         public void Start()
         {
@@ -75,6 +77,8 @@ namespace ServiceStandIns
                     m_filr.Handle(ex, path.Substring(5));
                 else if (path.StartsWith("/zoom/"))
                     m_zoom.Handle(ex, path.Substring(5));
+                else if (path.StartsWith("/webex/"))
+                    m_webex.Handle(ex, path.Substring(6));
                 else if (path.StartsWith("/ssf/s/readFile/"))
                     m_filr.HandlePublic(ex, path);
                 else

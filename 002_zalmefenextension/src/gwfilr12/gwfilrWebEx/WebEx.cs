@@ -183,7 +183,7 @@ namespace GroupWiseFilr
                     {
                         string code = string.Empty;
                         string sRefreshToken;
-                        string authFrame = @"https://webexapis.com/v1/authorize?client_id=" + restClient.WebExClientId;
+                        string authFrame = Properties.Settings.Default.WebExSignInUrl + @"/authorize?client_id=" + restClient.WebExClientId;
                         authFrame += @"&response_type=code&redirect_uri=https%3A%2F%2Fwww.vendor.example%2Fnative_client";
                         authFrame += @"&scope=meeting:schedules_read meeting:schedules_write meeting:preferences_read spark:people_read";
                         restClient.GetCodeVerifierAndChallenge(ref restClient.code_Verifier, ref restClient.code_ChallengeUrlSafeEncode);
@@ -628,7 +628,7 @@ namespace GroupWiseFilr
                 WebEx.Log.Error("Exception in WebEx::WebExGetMeeting() [{0}]", e.ToString());
                 asError = "Exception in WebEx::WebExGetMeeting() [{0}]" + e.ToString();
             }
-            if (m != null)
+            if (m != null && meetingLevel0 == null)
             {
                 meetingLevel0 = new JalvoNo.WebExMeeting();
                 meetingLevel0.Id = m.Id;

@@ -18,6 +18,17 @@ namespace GroupWiseFilr.Properties {
         }
 
         /// <summary>
+        /// Abstract:   the WebEx sign-in service (authorize and access_token)
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://webexapis.com/v1")]
+        public string WebExSignInUrl {
+            get {
+                return ((string)(this["WebExSignInUrl"]));
+            }
+        }
+
+        /// <summary>
         /// Abstract:   SettingChanging Event
         /// </summary>
         /// <param name="sender">the SettingChanging event sender</param>

@@ -5,6 +5,8 @@
 //   GroupWiseHost filr <url> <user> <password> <file>
 //                                           log in to Filr, list, upload, share, download
 //   GroupWiseHost zoom <api-url> <user>     sign in to Zoom, schedule, read, edit, delete a meeting
+//   GroupWiseHost webex <api-url> <user> <invitee-email>
+//                                           sign in to WebEx, schedule with an invitee, edit, delete
 using System;
 using System.IO;
 using System.Threading;
@@ -40,7 +42,9 @@ namespace GroupWiseHost
                 return Filr(args[1], args[2], args[3], args[4]);
             if (args.Length == 3 && args[0] == "zoom")
                 return ZoomMeeting(args[1], args[2]);
-            Console.WriteLine("usage: GroupWiseHost mail <mail.html> | zip <folder> <out.zip> | filr <url> <user> <password> <file> | zoom <api-url> <user>");
+            if (args.Length == 4 && args[0] == "webex")
+                return WebExMeeting(args[1], args[2], args[3]);
+            Console.WriteLine("usage: GroupWiseHost mail <mail.html> | zip <folder> <out.zip> | filr <url> <user> <password> <file> | zoom <api-url> <user> | webex <api-url> <user> <invitee-email>");
             return 2;
         }
     
@@ -100,6 +104,43 @@ namespace GroupWiseHost
             zoom.ZoomDeleteMeeting(meeting.Id.ToString(), ref error);
             error = "";
             Console.WriteLine("after the delete: id " + zoom.ZoomGetMeeting(meeting.Id.ToString(), ref error).Id + (error != "" ? " (not found)" : ""));
+            return 0;
+        }
+    
+        static int WebExMeeting(string url, string user, string inviteeEmail)
+        {
+            IWebEx webex = new WebEx();
+            string refreshToken = "";
+            uint rc = webex.Init(url);
+            webex.SetWebExOAUTHParameters("groupwise-example", "example-secret");
+            if (rc == 0)
+                rc = webex.Login(user, "password-that-protects-the-token", ref refreshToken);
+            Console.WriteLine("Login: " + rc);
+            if (rc != 0)
+                return 1;
+            string error = "";
+            IWebExMeetingEvent request = webex.CreateMeetingRequest();
+            request.title = "Design review";
+            request.Start = DateTime.UtcNow.AddDays(1).ToString("yyyy-MM-dd'T'HH:00:00'Z'");
+            request.End = DateTime.UtcNow.AddDays(1).AddHours(1).ToString("yyyy-MM-dd'T'HH:00:00'Z'");
+            request.TimeZone = "UTC";
+            IWebExInviteeObjectForCreateMeeting invitee = webex.CreateMeetingParticipant();
+            invitee.Email = inviteeEmail;
+            webex.AddMeetingParticipant(request, invitee);
+            Console.WriteLine(inviteeEmail + " is a WebEx user: " + webex.WebExIsValidUser(inviteeEmail, ref error));
+            IWebExMeetingEvent meeting = webex.ScheduleWebExMeeting(request, ref error);
+            if (meeting == null)
+            {
+                Console.WriteLine("not scheduled: " + error);
+                return 1;
+            }
+            Console.WriteLine("scheduled " + meeting.Id + ": " + meeting.WebLink + " (password " + meeting.password + ", " + meeting.PhoneNumbers + ")");
+            request.End = DateTime.UtcNow.AddDays(1).AddHours(2).ToString("yyyy-MM-dd'T'HH:00:00'Z'");
+            Console.WriteLine("edited: " + webex.WebExEditMeeting(meeting.Id, request, "", ref error));
+            Console.WriteLine("read back: " + (webex.WebExGetMeeting(meeting.Id, "", ref error) != null ? meeting.Id : "not found"));
+            webex.WebExDeleteMeeting(meeting.Id, "", ref error);
+            error = "";
+            Console.WriteLine("after the delete: " + (webex.WebExGetMeeting(meeting.Id, "", ref error) == null ? "not found" : "still there"));
             return 0;
         }
     }

@@ -14,6 +14,8 @@ namespace Tests
             // the tests' configuration: the sign-in services are the stand-in's
             GroupWiseFilr.Properties.Settings.Default["ZoomSignInUrl"] = server.BaseUrl + "/zoom";
             GroupWiseFilr.Properties.Settings.Default["WebExSignInUrl"] = server.BaseUrl + "/webex/v1";
+            GroupWiseFilr.Properties.Settings.Default["MSSignInUrl"] = server.BaseUrl + "/mslogin";
+            GroupWiseFilr.Properties.Settings.Default["MSGraphUrl"] = server.BaseUrl + "/graph/v1.0";
             return server;
         });
 

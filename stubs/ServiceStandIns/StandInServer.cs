@@ -18,6 +18,7 @@ namespace ServiceStandIns
         private readonly FilrStandIn m_filr;
         private readonly ZoomStandIn m_zoom = new ZoomStandIn();
         private readonly WebExStandIn m_webex = new WebExStandIn();
+        private readonly GraphStandIn m_graph = new GraphStandIn();
 
         public StandInServer(int port)
         {
@@ -30,6 +31,7 @@ namespace ServiceStandIns
         public FilrStandIn Filr { get { return m_filr; } }
         public ZoomStandIn Zoom { get { return m_zoom; } }
         public WebExStandIn WebEx { get { return m_webex; } }
+        public GraphStandIn Graph { get { return m_graph; } }
 
         public void Start()
         {
@@ -79,6 +81,10 @@ namespace ServiceStandIns
                     m_zoom.Handle(ex, path.Substring(5));
                 else if (path.StartsWith("/webex/"))
                     m_webex.Handle(ex, path.Substring(6));
+                else if (path.StartsWith("/mslogin/"))
+                    m_graph.Handle(ex, path.Substring(8), true);
+                else if (path.StartsWith("/graph/v1.0/"))
+                    m_graph.Handle(ex, path.Substring(11), false);
                 else if (path.StartsWith("/ssf/s/readFile/"))
                     m_filr.HandlePublic(ex, path);
                 else

@@ -225,7 +225,7 @@ namespace GroupWiseFilr
 
             String mstClient = restClient.MSTeamsTenancy;
 
-            String authUrl = "https://login.microsoftonline.com/" + mstClient + "/oauth2/v2.0/authorize?client_id=" + restClient.MSTeamsClientId
+            String authUrl = Properties.Settings.Default.MSSignInUrl + "/" + mstClient + "/oauth2/v2.0/authorize?client_id=" + restClient.MSTeamsClientId
               +
               "&response_type=code&redirect_uri=https%3A%2F%2Flogin.microsoftonline.com%2Fcommon%2Foauth2%2Fnativeclient&scope=OnlineMeetings.ReadWrite" +
               "";
@@ -310,7 +310,7 @@ namespace GroupWiseFilr
 
       try
       {
-        m_Url = "https://graph.microsoft.com/v1.0";
+        m_Url = Properties.Settings.Default.MSGraphUrl;
       }
       catch (UriFormatException ex)
       {

@@ -29,6 +29,28 @@ namespace GroupWiseFilr.Properties {
         }
 
         /// <summary>
+        /// Abstract:   the Microsoft sign-in service (authorize and token, per tenancy)
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://login.microsoftonline.com")]
+        public string MSSignInUrl {
+            get {
+                return ((string)(this["MSSignInUrl"]));
+            }
+        }
+
+        /// <summary>
+        /// Abstract:   the Microsoft Graph API
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://graph.microsoft.com/v1.0")]
+        public string MSGraphUrl {
+            get {
+                return ((string)(this["MSGraphUrl"]));
+            }
+        }
+
+        /// <summary>
         /// Abstract:   SettingChanging Event
         /// </summary>
         /// <param name="sender">the SettingChanging event sender</param>

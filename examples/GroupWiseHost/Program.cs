@@ -7,6 +7,8 @@
 //   GroupWiseHost zoom <api-url> <user>     sign in to Zoom, schedule, read, edit, delete a meeting
 //   GroupWiseHost webex <api-url> <user> <invitee-email>
 //                                           sign in to WebEx, schedule with an invitee, edit, delete
+//   GroupWiseHost teams <tenancy> <user> <participant-upn>
+//                                           sign in to Microsoft, Teams event and online meeting
 using System;
 using System.IO;
 using System.Threading;
@@ -44,7 +46,9 @@ namespace GroupWiseHost
                 return ZoomMeeting(args[1], args[2]);
             if (args.Length == 4 && args[0] == "webex")
                 return WebExMeeting(args[1], args[2], args[3]);
-            Console.WriteLine("usage: GroupWiseHost mail <mail.html> | zip <folder> <out.zip> | filr <url> <user> <password> <file> | zoom <api-url> <user> | webex <api-url> <user> <invitee-email>");
+            if (args.Length == 4 && args[0] == "teams")
+                return TeamsMeeting(args[1], args[2], args[3]);
+            Console.WriteLine("usage: GroupWiseHost mail <mail.html> | zip <folder> <out.zip> | filr <url> <user> <password> <file> | zoom <api-url> <user> | webex <api-url> <user> <invitee-email> | teams <tenancy> <user> <participant-upn>");
             return 2;
         }
     
@@ -141,6 +145,52 @@ namespace GroupWiseHost
             webex.WebExDeleteMeeting(meeting.Id, "", ref error);
             error = "";
             Console.WriteLine("after the delete: " + (webex.WebExGetMeeting(meeting.Id, "", ref error) == null ? "not found" : "still there"));
+            return 0;
+        }
+    
+        static int TeamsMeeting(string tenancy, string user, string participantUpn)
+        {
+            IMSTeams teams = new MSTeams();
+            string refreshToken = "";
+            uint rc = teams.Init("");
+            teams.SetMSTeamsOAUTHParameters(tenancy, "groupwise-example", "example-secret");
+            if (rc == 0)
+                rc = teams.Login(user, "password-that-protects-the-token", ref refreshToken);
+            Console.WriteLine("Login: " + rc);
+            if (rc != 0)
+                return 1;
+            string error = "";
+            string start = DateTime.UtcNow.AddDays(1).ToString("yyyy-MM-dd'T'HH:00:00");
+            string end = DateTime.UtcNow.AddDays(1).AddHours(1).ToString("yyyy-MM-dd'T'HH:00:00");
+            IMSTeamsMeetingEvent calendarEvent = teams.CreateMeetingRequest();
+            calendarEvent.Subject = "Team lunch";
+            calendarEvent.IsOnlineMeeting = true;
+            calendarEvent.AddOrganizerEmailAddressDisplayName(user, user);
+            calendarEvent.AddAttendeeEmailAddressDisplayName(participantUpn, participantUpn);
+            calendarEvent.AddStartTime(start);
+            calendarEvent.AddEndTime(end);
+            calendarEvent.AddPlainBody("See you there.");
+            IMSTeamsMeetingEvent scheduledEvent = teams.ScheduleMSTeamsMeeting(calendarEvent, ref error);
+            Console.WriteLine("calendar event " + scheduledEvent.Id + " with Teams link " + scheduledEvent.GetJoinUrl());
+
+            IMSTeamsOnlineMeeting request = teams.CreateOnlineMeetingRequest();
+            request.Subject = "Architecture review";
+            request.StartDateTime = start + "Z";
+            request.EndDateTime = end + "Z";
+            IMSTeamsMeetingParticipantInfo organizer = teams.CreateMeetingParticipant();
+            organizer.Upn = user;
+            teams.AddMeetingParticipant(request, organizer, true);
+            IMSTeamsMeetingParticipantInfo participant = teams.CreateMeetingParticipant();
+            participant.Upn = participantUpn;
+            teams.AddMeetingParticipant(request, participant, false);
+            IMSTeamsOnlineMeeting meeting = teams.ScheduleMSTeamsOnlineMeeting(request, ref error);
+            string joinId = meeting.JoinMeetingIdSettingsJoinMeetingId;
+            Console.WriteLine("online meeting " + joinId + ": " + meeting.JoinWebUrl);
+            request.Subject = "Architecture review (moved)";
+            teams.MSTeamsEditOnlineMeeting(joinId, request, ref error);
+            Console.WriteLine("read back: " + teams.MSTeamsGetOnlineMeeting(joinId, ref error).Subject);
+            teams.MSTeamsDeleteMeeting(joinId, ref error);
+            Console.WriteLine("deleted" + (error != "" ? ": " + error : ""));
             return 0;
         }
     }

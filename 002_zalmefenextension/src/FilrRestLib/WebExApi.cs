@@ -44,17 +44,7 @@ namespace FilrRestLib
 
         private string WebExSend(string method, string url, object body)
         {
-            return WebEx(() => Request(method, url, body == null ? null : System.Text.Encoding.UTF8.GetBytes(WriteObject(body)), body == null ? null : "application/json"));
-        }
-
-        private static string WriteObject(object value)
-        {
-            System.Runtime.Serialization.Json.DataContractJsonSerializer ser = new System.Runtime.Serialization.Json.DataContractJsonSerializer(value.GetType());
-            using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
-            {
-                ser.WriteObject(ms, value);
-                return System.Text.Encoding.UTF8.GetString(ms.ToArray());
-            }
+            return WebEx(() => Request(method, url, body == null ? null : System.Text.Encoding.UTF8.GetBytes(Write(body)), body == null ? null : "application/json"));
         }
 
         public WebExMeeting WebExCreateMeeting(WebExMeeting meeting)

@@ -266,9 +266,9 @@ namespace FilrRestLib
                 return ser.ReadObject(ms) as T;
         }
 
-        private static string Write<T>(T value)
+        private static string Write(object value)
         {
-            DataContractJsonSerializer ser = new DataContractJsonSerializer(typeof(T));
+            DataContractJsonSerializer ser = new DataContractJsonSerializer(value.GetType());
             using (MemoryStream ms = new MemoryStream())
             {
                 ser.WriteObject(ms, value);

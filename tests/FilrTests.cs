@@ -281,6 +281,7 @@ namespace Tests
             IFileProgress progress = teaming.UploadFileAsync(((ITreeEntry)folder).Id, path, null);
             progress.Cancel();
             Assert.Null(Wait(progress));
+            Directory.Delete(Path.GetDirectoryName(path), true);
             Assert.False(teaming.CheckFileExists(((ITreeEntry)folder).Id, "big.bin"));
         }
 

@@ -55,7 +55,7 @@ namespace Tests
 
         private static Filter Licensed()
         {
-            return new Filter(new KVSession(), "KVCS_UTF8", 0x10000000);
+            return new Filter(new KVSession(), "KVCS_UTF8");
         }
 
         [Theory]

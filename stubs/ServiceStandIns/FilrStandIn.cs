@@ -56,15 +56,14 @@ namespace ServiceStandIns
 
         private class ShareRec
         {
-            public long Id, EntryId, SharerId, RecipientId;
+            public long Id, EntryId, RecipientId;
             public string Type, Email, Role;
             public int DaysToExpire;
-            public bool Notified;
         }
 
         private class MailRec
         {
-            public long ShareId, EntityId, OwnerId;
+            public long ShareId, EntityId;
             public string Name, Subject, Recipients = "";
             public byte[] Data;
             public int DaysToExpire, DownloadLimit;
@@ -119,13 +118,6 @@ namespace ServiceStandIns
             u.WorkspaceId = ws.Id;
             u.MyFilesId = myFiles.Id;
             return u;
-        }
-
-        // the id of a seeded or created user by name (for tests and the example)
-        public long UserId(string name)
-        {
-            lock (m_lock)
-                return m_users.Values.First(u => u.Name == name).Id;
         }
 
         public void Handle(Exchange ex, string path)
@@ -201,9 +193,9 @@ namespace ServiceStandIns
             else if (path == "/zone_config" && get)
                 ex.Json(new FilrZoneConfig { AllowShareToNeverExpire = AllowShareToNeverExpire });
             else if (path == "/mail_attachments/attach" && post)
-                ex.Json(MailJson(AddMail(user, ex, ex.Body())));
+                ex.Json(MailJson(AddMail(ex, ex.Body())));
             else if (path == "/mail_attachments/attach_remote" && post)
-                Found(ex, Lookup(m_files, ex.Query("source_id")), f => ex.Json(MailJson(AddMail(user, ex, f.Data))));
+                Found(ex, Lookup(m_files, ex.Query("source_id")), f => ex.Json(MailJson(AddMail(ex, f.Data))));
             else if (path == "/mail_attachments/update_recipients" && put)
                 Found(ex, Lookup(m_mail, ex.Query("id")), mail =>
                 {
@@ -391,9 +383,8 @@ namespace ServiceStandIns
             Recipient rcp = body.Recipient ?? new Recipient();
             ShareRec s = new ShareRec
             {
-                Id = m_nextId++, EntryId = e.Id, SharerId = user.Id, Type = rcp.Type, Email = rcp.Email,
-                Role = body.Access != null ? body.Access.Role : "VIEWER", DaysToExpire = body.DaysToExpire,
-                Notified = ex.Query("notify") == "true"
+                Id = m_nextId++, EntryId = e.Id, Type = rcp.Type, Email = rcp.Email,
+                Role = body.Access != null ? body.Access.Role : "VIEWER", DaysToExpire = body.DaysToExpire
             };
             if (s.Type == "user" && Lookup(m_users, rcp.ID) == null)
             {
@@ -416,11 +407,11 @@ namespace ServiceStandIns
             ex.Json(ShareJson(s));
         }
 
-        private MailRec AddMail(UserRec user, Exchange ex, byte[] data)
+        private MailRec AddMail(Exchange ex, byte[] data)
         {
             MailRec mail = new MailRec
             {
-                ShareId = m_nextId++, EntityId = m_nextId++, OwnerId = user.Id,
+                ShareId = m_nextId++, EntityId = m_nextId++,
                 Name = ex.Query("file_name"), Subject = ex.Query("subject"), Data = data,
                 DaysToExpire = ex.QueryInt("days_to_expire", 0), DownloadLimit = ex.QueryInt("download_limit", 0)
             };

@@ -45,11 +45,6 @@ namespace ServiceStandIns
             try { new WebClient().DownloadString(BaseUrl + "/"); } catch (WebException) { }
         }
 
-        public void Stop()
-        {
-            m_listener.Close();
-        }
-
         private void Accept()
         {
             while (m_listener.IsListening)

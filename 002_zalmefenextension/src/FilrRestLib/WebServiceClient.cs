@@ -27,7 +27,6 @@ namespace FilrRestLib
 
         private readonly Func<bool> m_accountReset;
         private string m_server;
-        private string m_url;
         private string m_base;
         private string m_user;
         private string m_password;
@@ -48,8 +47,7 @@ namespace FilrRestLib
         {
             Uri uri = new Uri(url);
             m_server = uri.GetLeftPart(UriPartial.Authority);
-            m_url = url.TrimEnd('/');
-            m_base = m_url;
+            m_base = url.TrimEnd('/');
             m_user = user;
             m_password = password;
             m_authenticated = false;
@@ -69,7 +67,7 @@ namespace FilrRestLib
             return m_authenticated;
         }
 
-        public string Address(string url)
+        private string Address(string url)
         {
             if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
                 return url;

@@ -15,18 +15,18 @@ namespace Lorrono.API.Filter
 
         /// <summary>
         /// Opens a filter engine session for the licence key; throws FilterException when the
-        /// engine refuses the key.
+        /// engine refuses the key. The flags (process mode, headers and footers, byte order)
+        /// concern the native engine's run; its session here takes none of them.
         /// </summary>
         public Filter(string license, string targetCharSet, uint flags)
-            : this(Open(license), targetCharSet, flags)
+            : this(Open(license), targetCharSet)
         {
         }
 
-        internal Filter(KVSession session, string targetCharSet, uint flags)
+        internal Filter(KVSession session, string targetCharSet)
         {
             m_session = session;
             TargetCharSet = targetCharSet;
-            Flags = flags;
         }
 
         private static KVSession Open(string license)
@@ -42,7 +42,6 @@ namespace Lorrono.API.Filter
                 throw new FilterException((ErrorCode)rc);
         }
 
-        internal uint Flags { get; private set; }
         public string TargetCharSet { get; private set; }
         public string SourceCharSet { get; set; }
         public string FilterDirectory { get; set; }
@@ -57,11 +56,9 @@ namespace Lorrono.API.Filter
         public bool FilterLogicalOrder { get; set; }
         public int PDFLogicalOrder { get; set; }
         public uint TimeOut { get; set; }
-        internal bool RevisionMarks { get; private set; }
-
+        // plain text and HTML, the formats the engine filters, carry no revision marks
         public void IncludeRevisionMark()
         {
-            RevisionMarks = true;
         }
 
         public void SetInputSource(string inputFile)

@@ -72,6 +72,7 @@ namespace Tests
             Assert.Equal(new[] { "Project Falcon" }, All<ITreeEntry>(teaming.GetMyFavorites()).Select(f => f.Title));
             IUser me = teaming.GetUserByName("ann");
             Assert.Equal("Ann Lee (ann)", ((ITreeEntry)me.GetWorkspace()).Title);
+            Assert.Empty(All<IUserBrief>(((ITreeEntry)MyFilesFolder(teaming, "Plain")).GetTeamMembers()));
         }
 
         [Fact]
@@ -91,6 +92,12 @@ namespace Tests
             IFolder minutes = team.AddChildFileFolder("Minutes " + name);
             Assert.Contains("Minutes " + name, All<ITreeEntry>(((ITreeEntry)team).GetChildren()).Select(c => c.Title));
             Assert.Equal(-5, teaming.GetFolderIdOrCreate("/mail_attachments"));
+            FolderEntry egret = ((IFolder)teaming.GetWorkspaceTreeEntry(id)).AddFolderEntry("Egret roost", "<p style=\"color:green\">seen\nat dusk</p>", true);
+            Assert.Equal("<p style=\"color:green\">seen\nat dusk</p>", teaming.GetDescription(egret.Id, true));
+            Assert.True(egret.UpdateDescription("See the <a href=\"http://example.com/m\">method sheet</a>"));
+            Assert.Equal("See the <a href=\"http://example.com/m\">method sheet</a>", teaming.GetDescription(egret.Id, true));
+            Assert.True(egret.UploadAttachmentToFileEntry("R&D #2.txt", StandIns.TempFile("scan.txt", "scanned")));
+            Assert.Equal(new[] { "R&D #2.txt" }, All<ITreeFileEntry>(teaming.GetAttachments(egret.Id)).Select(a => a.FileName));
         }
 
         [Fact]
@@ -113,6 +120,9 @@ namespace Tests
             Assert.Equal(uploaded.FileId, replaced.FileId);
             Assert.Equal(new[] { "notes.txt", "notes_1.txt" }, All<ITreeFileEntry>(teaming.GetFolderEntries(folderId)).Select(f => f.FileName));
             Assert.Equal("10", All<ITreeFileEntry>(folder.GetFolderEntries()).First().Length);
+            Wait(teaming.UploadFileAsync(folderId, path, "R&D budget + plan.txt"));
+            folder.AddFileEntry(path, "nest #4 notes.txt");
+            Assert.Equal(new[] { "R&D budget + plan.txt", "nest #4 notes.txt" }, All<ITreeFileEntry>(teaming.GetFolderEntries(folderId)).Skip(2).Select(f => f.FileName));
         }
     
         private static IAttachedFile Upload(IFolder folder, string name, string content)
@@ -192,6 +202,10 @@ namespace Tests
             ISearchResults mine = teaming.Search2(word, 0, 10, true, false);
             Assert.Equal(new[] { word + ".txt", "plain.txt" }, Enumerable.Range(0, mine.Count).Select(i => ((ISearchFile)mine.Item(i)).FileName));
             Assert.Equal(0, teaming.Search2(word, 0, 10, true, true).Count);
+            Upload(folder, "R&D " + word + ".txt", "lab");
+            ISearchResults lab = teaming.Search2("R&D " + word, 0, 10, true, false);
+            Assert.Equal(1, lab.Count);
+            Assert.Equal("R&D " + word + ".txt", ((ISearchFile)lab.Item(0)).FileName);
         }
     
         private static string AddReply(long entryId, string title, string text)
@@ -259,7 +273,8 @@ namespace Tests
         public void F8_ShareWithUsersExternalPeopleAndByPublicLink()
         {
             ITeaming teaming = Login();
-            IAttachedFile file = Upload(MyFilesFolder(teaming, Unique("Share")), "deck.txt", "slides");
+            IFolder folder = MyFilesFolder(teaming, Unique("Share"));
+            IAttachedFile file = Upload(folder, "deck.txt", "slides");
             long bob = teaming.GetUserByEmail("bob@example.com").Id;
             Assert.True(teaming.ShareFileInternal(file.Id, bob, true, 0));
             Assert.False(teaming.ShareFileInternal(file.Id, 999999, true, 0));
@@ -270,6 +285,7 @@ namespace Tests
             using (WebClient client = new WebClient())
                 Assert.Equal("slides", client.DownloadString(link));
             Assert.Null(teaming.GetPublicLink(999999, 10));
+            Assert.False(All<ITreeFileEntry>(teaming.GetFolderEntries(((ITreeEntry)folder).Id)).Single().CanReshare);
         }
 
         [Fact]

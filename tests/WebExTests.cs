@@ -71,9 +71,11 @@ namespace Tests
             IWebExMeetingEvent template = webex.GetMeetingTemplate("tpl-team", ref error);
             Assert.True(template.WebExAutoRecording);
             IWebExMeetingEvent preferences = webex.GetPersonalPreferences(ref error);
+            Assert.Equal("", error);
             Assert.True(preferences.WebExUsePersonalRoom);
             Assert.EndsWith("/meet/ann", preferences.WebLink);
-            Assert.True(preferences.WebExJoinBeforeHost);
+            Assert.False(preferences.WebExJoinBeforeHost);
+            Assert.True(preferences.WebExAllowUnmute);
             Assert.Equal(5, preferences.WebExJoinBeforeHostMinutes);
         }
 

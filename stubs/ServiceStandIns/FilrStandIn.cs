@@ -77,6 +77,8 @@ namespace ServiceStandIns
         private readonly Dictionary<long, FileRec> m_files = new Dictionary<long, FileRec>();
         private readonly Dictionary<long, ReplyRec> m_replies = new Dictionary<long, ReplyRec>();
         private readonly List<ShareRec> m_shares = new List<ShareRec>();
+        // ids of the external and public-link share recipients, by type and email
+        private readonly Dictionary<string, long> m_principals = new Dictionary<string, long>();
         private readonly Dictionary<long, MailRec> m_mail = new Dictionary<long, MailRec>();
         private string m_base;
 
@@ -294,12 +296,15 @@ namespace ServiceStandIns
                 e.DescFormat = ex.BodyText().Contains("\"html\"") ? "html" : "text";
                 ex.Json(EntryJson(e));
             }
-            else if (rest == "/team_members" && get && b.Members != null)
+            else if (rest == "/team_members" && get)
+            {
+                List<long> members = b.Members ?? new List<long>();
                 ex.Json(new FilrTeamMemberList
                 {
-                    UserList = b.Members.Select(id => new FilrTeamMember { Principal = UserJson(m_users[id]), HREF = "/rest/users/" + id }).ToList(),
-                    Count = b.Members.Count, Total = b.Members.Count
+                    UserList = members.Select(id => new FilrTeamMember { Principal = UserJson(m_users[id]), HREF = "/rest/users/" + id }).ToList(),
+                    Count = members.Count, Total = members.Count
                 });
+            }
             else
                 Error(ex, 404, "Not Found");
         }
@@ -403,6 +408,8 @@ namespace ServiceStandIns
             }
             if (s.Type == "user")
                 s.RecipientId = long.Parse(rcp.ID);
+            else if (!m_principals.TryGetValue(s.Type + ":" + s.Email, out s.RecipientId))
+                m_principals[s.Type + ":" + s.Email] = s.RecipientId = m_nextId++;
             m_shares.Add(s);
             ex.Json(ShareJson(s));
         }
@@ -534,8 +541,7 @@ namespace ServiceStandIns
             };
             if (!b.Workspace)
                 links.Add(new Link { Tag = FilrStrings.FolderEntriesString, HREF = href + "/entries" });
-            if (b.Members != null)
-                links.Add(new Link { Tag = "team_members", HREF = href + "/team_members" });
+            links.Add(new Link { Tag = "team_members", HREF = href + "/team_members" });
             return new FilrBinder
             {
                 ID = b.Id.ToString(), Title = b.Title, HREF = href, Path = PathOf(b.Id), DocType = "binder",

@@ -87,7 +87,8 @@ namespace ServiceStandIns
             }
             catch (Exception e)
             {
-                ex.Status(500, e.Message);
+                // the client may have gone away, and the answer cannot be written
+                try { ex.Status(500, e.Message); } catch (Exception) { }
             }
             finally
             {

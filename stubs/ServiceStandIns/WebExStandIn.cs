@@ -1,7 +1,8 @@
 // STAND-IN: the WebEx sign-in service (/webex/v1/authorize and /webex/v1/access_token) and the
 // WebEx API (under /webex/v1), kept in memory. Meetings get generated ids and meeting numbers;
-// a meeting scheduled in the personal room gets a PMR_ id and the room's number. Templates and
-// personal preferences belong to the seeded accounts; failures answer WebExErrorResponse JSON.
+// a meeting scheduled in the personal room gets a PMR_ id and the room's number; the room's own
+// meeting is listed under that number. Templates and personal preferences belong to the seeded
+// accounts; failures answer WebExErrorResponse JSON.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,6 +15,7 @@ namespace ServiceStandIns
         private class Account
         {
             public string Email, Name, RoomNumber;
+            public bool RoomJoinBeforeHost, RoomAllowUnmute;
         }
 
         private class Invitee
@@ -37,7 +39,7 @@ namespace ServiceStandIns
 
         public WebExStandIn()
         {
-            m_accounts["ann@example.com"] = new Account { Email = "ann@example.com", Name = "Ann Lee", RoomNumber = "2550001111" };
+            m_accounts["ann@example.com"] = new Account { Email = "ann@example.com", Name = "Ann Lee", RoomNumber = "2550001111", RoomAllowUnmute = true };
             m_accounts["bob@example.com"] = new Account { Email = "bob@example.com", Name = "Bob Stone", RoomNumber = "2550002222" };
         }
 
@@ -87,6 +89,17 @@ namespace ServiceStandIns
             return m_base + "/meet/" + a.Email.Split('@')[0];
         }
 
+        // the personal room's own meeting, listed under the room's number
+        private WebExMeeting RoomMeeting(Account a)
+        {
+            return new WebExMeeting
+            {
+                Id = "PMR_" + a.RoomNumber, MeetingNumber = a.RoomNumber, Title = a.Name + "'s Personal Room", ScheduledType = "personalRoomMeeting",
+                WebLink = RoomLink(a), Telephony = Telephony(a.RoomNumber), EnabledJoinBeforeHost = a.RoomJoinBeforeHost,
+                AudioConnectionOptions = new WebExAudioConnectionOptions { AllowAttendeeToUnmuteSelf = a.RoomAllowUnmute }
+            };
+        }
+
         private static WebExTelephonyOptions Telephony(string number)
         {
             return new WebExTelephonyOptions
@@ -123,7 +136,7 @@ namespace ServiceStandIns
                 ex.Json(new WebExMeetingL1
                 {
                     Items = m_meetings.Values.Where(m => m_owners[m.Id] == me.Email && m.MeetingNumber == ex.Query("meetingNumber") && !m.Id.StartsWith("PMR_"))
-                        .Select(ListItem).ToList()
+                        .Select(ListItem).Concat(ex.Query("meetingNumber") == me.RoomNumber ? new[] { ListItem(RoomMeeting(me)) } : new MeetingSeriesObjectForListMeeting[0]).ToList()
                 });
             else if (seg.Length == 2 && seg[0] == "meetings")
                 Meeting(ex, me, seg[1]);

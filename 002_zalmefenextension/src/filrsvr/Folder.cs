@@ -59,7 +59,7 @@ namespace GroupWiseFilr {
             FolderEntry RetVal = null;
 
             string JSONTemplate = "{{\"title\": \"{0}\", \"description\": {{\"format_str\": \"{1}\", \"text\" : \"{2}\"}}}}";
-            JSONTemplate = string.Format(JSONTemplate, stitle, IsHTML ? "html" : "text", Description);
+            JSONTemplate = string.Format(JSONTemplate, System.Web.HttpUtility.JavaScriptStringEncode(stitle), IsHTML ? "html" : "text", System.Web.HttpUtility.JavaScriptStringEncode(Description));
 
             Link FolderEntriesLink = m_Binder.Links.Find(x => x.Tag == FilrStrings.FolderEntriesString);
             if (FolderEntriesLink != null) {
@@ -83,7 +83,7 @@ namespace GroupWiseFilr {
                 if (FolderEntriesLink != null) {
                     string URL = FolderEntriesLink.HREF;
                     URL += "?file_name=";
-                    URL += name;
+                    URL += System.Web.HttpUtility.UrlEncode(name);
 
                     // Read the bytes from the file        
                     byte[] bytesContents = File.ReadAllBytes(path);

@@ -27,7 +27,7 @@ namespace GroupWiseFilr {
                 if (FolderEntryRestLocationLink != null) {
                     string URL = FolderEntryRestLocationLink.HREF;
                     URL += "?file_name=";
-                    URL += displayname;
+                    URL += System.Web.HttpUtility.UrlEncode(displayname);
 
                     try {
                         RetVal = m_Teaming.restClient.POST_file(URL, file);
@@ -45,7 +45,7 @@ namespace GroupWiseFilr {
             string RetVal = null;
 
             string JSONTemplate = "{{\"description\": {{\"format_str\": \"{0}\", \"text\" : \"{1}\"}}}}";
-            JSONTemplate = string.Format(JSONTemplate, "html", description);
+            JSONTemplate = string.Format(JSONTemplate, "html", System.Web.HttpUtility.JavaScriptStringEncode(description));
 
             // Get the URL to the folder entry.
             string URL = m_fe.HREF;

@@ -1370,7 +1370,7 @@ namespace GroupWiseFilr
 
             string json_data = null;
 
-            webAddress = string.Format(webAddress, offset, maxresults, query);
+            webAddress = string.Format(webAddress, offset, maxresults, System.Web.HttpUtility.UrlEncode(query));
             try
             {
                 json_data = restClient.GET(webAddress);
@@ -1967,12 +1967,12 @@ namespace GroupWiseFilr
             {
 
                 webAddress = "/self/my_files/library_files?file_name={0}";
-                webAddress = String.Format(webAddress, name);
+                webAddress = String.Format(webAddress, System.Web.HttpUtility.UrlEncode(name));
             }
             else
             {
                 webAddress = "/folders/{0}/library_files?file_name={1}";
-                webAddress = String.Format(webAddress, id, name);
+                webAddress = String.Format(webAddress, id, System.Web.HttpUtility.UrlEncode(name));
             }
             return new FileProgress(restClient.POST_async(webAddress, path, name));
         }

@@ -620,7 +620,7 @@ namespace ServiceStandIns
             return new FilrShare
             {
                 ID = s.Id.ToString(), HREF = "/rest/shares/" + s.Id, Role = s.Role, DaysToExpire = s.DaysToExpire,
-                Recipient = new Recipient { ID = s.RecipientId == 0 ? null : s.RecipientId.ToString(), Type = s.Type, Email = s.Email },
+                Recipient = new Recipient { ID = s.RecipientId.ToString(), Type = s.Type, Email = s.Email },
                 Access = new FilrShareAccess { Role = s.Role },
                 PermaLinks = new List<Link> { new Link { Tag = s.Type == "public_link" ? "public_link" : "share", HREF = m_base + "/ssf/s/readFile/share/" + s.Id + "/" + Uri.EscapeDataString(name) } }
             };

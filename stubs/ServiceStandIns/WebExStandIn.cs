@@ -133,11 +133,13 @@ namespace ServiceStandIns
             else if (path == "/meetings" && ex.Method == "POST")
                 Create(ex, me, ex.BodyJson<WebExMeeting>());
             else if (path == "/meetings" && ex.Method == "GET")
-                ex.Json(new WebExMeetingL1
-                {
-                    Items = m_meetings.Values.Where(m => m_owners[m.Id] == me.Email && m.MeetingNumber == ex.Query("meetingNumber") && !m.Id.StartsWith("PMR_"))
-                        .Select(ListItem).Concat(ex.Query("meetingNumber") == me.RoomNumber ? new[] { ListItem(RoomMeeting(me)) } : new MeetingSeriesObjectForListMeeting[0]).ToList()
-                });
+            {
+                List<MeetingSeriesObjectForListMeeting> items = m_meetings.Values
+                    .Where(m => m_owners[m.Id] == me.Email && m.MeetingNumber == ex.Query("meetingNumber") && !m.Id.StartsWith("PMR_")).Select(ListItem).ToList();
+                if (ex.Query("meetingNumber") == me.RoomNumber)
+                    items.Add(ListItem(RoomMeeting(me)));
+                ex.Json(new WebExMeetingL1 { Items = items });
+            }
             else if (seg.Length == 2 && seg[0] == "meetings")
                 Meeting(ex, me, seg[1]);
             else if (path == "/meetingInvitees" && ex.Method == "GET")

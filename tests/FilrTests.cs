@@ -148,6 +148,7 @@ namespace Tests
             Assert.Equal("Ann Lee", entry.Owner);
             Assert.False(string.IsNullOrEmpty(entry.ModifiedDate));
             Assert.False(entry.CanReshare);
+            Assert.Null(entry.Thumbnail);
             Assert.Equal("budget.csv", All<ITreeFileEntry>(folder.GetFolderEntries()).Single().FileName);
             string top = Unique("top") + ".txt";
             Wait(teaming.UploadFileAsync(-3, StandIns.TempFile("top.txt", "top level"), top));
@@ -233,6 +234,8 @@ namespace Tests
             Assert.Equal("\\\\127.0.0.1@" + uri.Port + "\\DavWWWRoot\\my_files\\My Files Storage\\" + folderName + "\\photo.png", teaming.GetWebDavUNCPath(0, file.FileId));
             Assert.Equal("not really a png", System.Text.Encoding.UTF8.GetString(teaming.GetThumbnail(file.Id, file.FileId)));
             Assert.Null(teaming.GetThumbnail(file.Id, Upload(folder, "a.txt", "text").FileId));
+            Assert.Equal("not really a png", System.Text.Encoding.UTF8.GetString(folder.AddFileEntry2(StandIns.TempFile("b.png", "not really a png"), "b.png", true).Thumbnail));
+            Assert.Null(folder.AddFileEntry2(StandIns.TempFile("b.txt", "text"), "b.txt", true).Thumbnail);
             FolderEntry entry = folder.AddFolderEntry("Plan", "<b>Launch</b> in May", true);
             Assert.Equal("<b>Launch</b> in May", teaming.GetDescription(entry.Id, true));
             Assert.Equal("Launch in May", teaming.GetDescription(entry.Id, false));

@@ -28,14 +28,21 @@ namespace Tests
         public void RemoveInvisibleTextDropsStyleHiddenClassesIdsAndInlineStyles()
         {
             IHTMLSecurityClass security = new HTMLSecurityClass();
-            string html = "<html><head><style>.ghost { display: none } div #secret { visibility: hidden }</style></head>"
+            string html = "<html><head><style>.ghost { display: none } div #secret { visibility: hidden } .small { font-size: 10px }"
+                + " .faded { opacity: 0.8 } .gone { opacity: 0 } #zero { font-size: 0pt }</style></head>"
                 + "<body><p>Visible</p><p class=\"ghost\">hidden by class</p><span id=\"secret\">hidden by id</span>"
-                + "<span style=\"font-size:0\">tiny</span></body></html>";
+                + "<span style=\"font-size:0\">tiny</span><p class=\"small\">small print</p><p class=\"faded\">faded note</p>"
+                + "<p class=\"gone\">clear text</p><p id=\"zero\">zero size</p><p style=\"opacity:0.5;font-size:0.8em\">inline note</p></body></html>";
             string result = security.RemoveInvisibleText(html);
             Assert.Contains("Visible", result);
             Assert.DoesNotContain("hidden by class", result);
             Assert.DoesNotContain("hidden by id", result);
             Assert.DoesNotContain("tiny", result);
+            Assert.Contains("small print", result);
+            Assert.Contains("faded note", result);
+            Assert.Contains("inline note", result);
+            Assert.DoesNotContain("clear text", result);
+            Assert.DoesNotContain("zero size", result);
             Assert.Equal("<p>plain</p>", security.RemoveInvisibleText("<p>plain</p>"));
         }
 

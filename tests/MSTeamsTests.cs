@@ -52,9 +52,14 @@ namespace Tests
                 teams.Init("");
                 teams.SetMSTeamsOAUTHParameters("example-tenant", "gw-client", "gw-secret");
                 Assert.Equal(MSTeams.ERROR_CREDENTIALS, teams.Login("ann", "secret", ref revoked));
+                GroupWiseFilr.Properties.Settings.Default["MSGraphUrl"] = "no address";
+                IMSTeams unset = new MSTeams();
+                Assert.Equal(MSTeams.ERROR_GENERAL, unset.Init(""));
+                Assert.Equal(MSTeams.ERROR_WEB, unset.Login("ann", "secret", ref refreshToken));
             }
             finally
             {
+                GroupWiseFilr.Properties.Settings.Default["MSGraphUrl"] = StandIns.Server.BaseUrl + "/graph/v1.0";
                 StandIns.Server.Graph.SignInUser = "ann@example.com";
             }
         }

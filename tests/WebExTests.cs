@@ -54,6 +54,9 @@ namespace Tests
                 webex.Init(StandIns.WebExApiUrl);
                 webex.SetWebExOAUTHParameters("gw-client", "gw-secret");
                 Assert.Equal(WebEx.ERROR_CREDENTIALS, webex.Login("ann", "secret", ref revoked));
+                IWebEx unset = new WebEx();
+                Assert.Equal(1u, unset.Init("no address"));
+                Assert.Equal(WebEx.ERROR_WEB, unset.Login("ann", "secret", ref refreshToken));
             }
             finally
             {
@@ -99,6 +102,13 @@ namespace Tests
             backwards.End = "2027-04-01T09:00:00Z";
             Assert.Null(webex.ScheduleWebExMeeting(backwards, ref error));
             Assert.EndsWith("The end of the meeting must be after its start.", error);
+            IWebEx closed = new WebEx();
+            closed.Init("http://127.0.0.1:1/webex/v1");
+            closed.SetWebExOAUTHParameters("gw-client", "gw-secret");
+            string token = "";
+            Assert.Equal(0u, closed.Login("ann", "secret", ref token));
+            Assert.Null(closed.ScheduleWebExMeeting(Request(closed, "Offline"), ref error));
+            Assert.Contains("The WebEx request failed", error);
         }
 
         [Fact]

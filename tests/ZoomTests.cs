@@ -54,6 +54,9 @@ namespace Tests
                 zoom.Init(StandIns.ZoomApiUrl);
                 Assert.Equal(Zoom.ERROR_CREDENTIALS, zoom.Login("ann", "secret", ref revoked));
                 Assert.Equal("", revoked);
+                IZoom unset = new Zoom();
+                Assert.Equal(1u, unset.Init("no address"));
+                Assert.Equal(Zoom.ERROR_WEB, unset.Login("ann", "secret", ref stored));
             }
             finally
             {

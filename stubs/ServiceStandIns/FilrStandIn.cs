@@ -45,6 +45,12 @@ namespace ServiceStandIns
             public string Name;
             public byte[] Data;
             public DateTime Modified;
+
+            // the server makes thumbnails of images only
+            public bool HasThumbnail
+            {
+                get { return Regex.IsMatch(Name, @"\.(png|jpe?g|gif)$", RegexOptions.IgnoreCase); }
+            }
         }
 
         private class ReplyRec
@@ -376,7 +382,7 @@ namespace ServiceStandIns
             }
             else if (rest == "/metadata" && ex.Method == "GET")
                 ex.Json(f.Id == f.EntryId ? EntryJson(m_entries[f.EntryId]) : FileItem(f));
-            else if (rest == "/thumbnail" && ex.Method == "GET" && Regex.IsMatch(f.Name, @"\.(png|jpe?g|gif)$", RegexOptions.IgnoreCase))
+            else if (rest == "/thumbnail" && ex.Method == "GET" && f.HasThumbnail)
                 ex.Bytes(f.Data, "image/" + f.Name.Substring(f.Name.LastIndexOf('.') + 1).ToLowerInvariant());
             else
                 Error(ex, 404, "Not Found");
@@ -584,7 +590,8 @@ namespace ServiceStandIns
                 json.Name = f.Name;
                 json.length = f.Data.Length.ToString();
                 json.Links.Add(new Link { Tag = FilrStrings.ContentString, HREF = "/rest/files/" + f.Id });
-                json.Links.Add(new Link { Tag = FilrStrings.ThumbnailString, HREF = "/rest/files/" + f.Id + "/thumbnail" });
+                if (f.HasThumbnail)
+                    json.Links.Add(new Link { Tag = FilrStrings.ThumbnailString, HREF = "/rest/files/" + f.Id + "/thumbnail" });
             }
             return json;
         }
@@ -602,7 +609,8 @@ namespace ServiceStandIns
             json.Modification = new ModificationInfo { Date = f.Modified, Principal = Principal(e.ModifierId) };
             json.Links.RemoveAll(l => l.Tag == FilrStrings.ContentString || l.Tag == FilrStrings.ThumbnailString);
             json.Links.Add(new Link { Tag = FilrStrings.ContentString, HREF = "/rest/files/" + f.Id });
-            json.Links.Add(new Link { Tag = FilrStrings.ThumbnailString, HREF = "/rest/files/" + f.Id + "/thumbnail" });
+            if (f.HasThumbnail)
+                json.Links.Add(new Link { Tag = FilrStrings.ThumbnailString, HREF = "/rest/files/" + f.Id + "/thumbnail" });
             return json;
         }
 

@@ -46,7 +46,7 @@ namespace JalvoNo
 
                     serilizer.WriteObject(ms, fclf);
 
-                    ret = Encoding.Default.GetString(ms.ToArray());
+                    ret = Encoding.UTF8.GetString(ms.ToArray());
 
                 }
 

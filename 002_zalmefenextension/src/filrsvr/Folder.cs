@@ -151,7 +151,8 @@ namespace GroupWiseFilr {
                     if (thumbnail)
                     {
                         Link Thumbnail = fe.Links.Find(x => x.Tag == FilrStrings.ThumbnailString);
-                        RetVal._Thumbnail = m_Teaming.restClient.GET_Download(Thumbnail.HREF);
+                        if (Thumbnail != null)
+                            RetVal._Thumbnail = m_Teaming.restClient.GET_Download(Thumbnail.HREF);
                     }
                 }
             }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 
 using AngleSharp.Css;
 using HtmlAgilityPack;
@@ -98,10 +99,10 @@ namespace GroupWiseFilr
                                     if ((prop.Name.Equals("display") && prop.Value.Equals("none")) ||
                                         (prop.Name.Equals("visibility") && prop.Value.Contains("hidden")) ||
                                         (prop.Name.Equals("visibility") && prop.Value.Contains("collapse")) ||
-                                        (prop.Name.Equals("font-size") && prop.Value.Contains("0")) ||
+                                        (prop.Name.Equals("font-size") && Regex.IsMatch(prop.Value, @"^[0.]+(?![0-9.])")) ||
                                         (prop.Name.Equals("color") && prop.Value.Contains("transparent")) ||
                                         (prop.Name.Equals("color") && prop.Value.Contains("white")) ||
-                                        (prop.Name.Equals("opacity") && prop.Value.Contains("0"))) {
+                                        (prop.Name.Equals("opacity") && Regex.IsMatch(prop.Value, @"^[0.]+(?![0-9.])"))) {
                                         var selectors = rr.SelectorText;
                                         foreach (var selItem in selectors.SplitCommas()) {
                                             if (!selItem.IsNullOrEmpty()) {
@@ -129,10 +130,10 @@ namespace GroupWiseFilr
             return textNode.GetAttributeValue("style", "").Contains("display:none") ||
                 textNode.GetAttributeValue("style", "").Contains("visibility:hidden") ||
                 textNode.GetAttributeValue("style", "").Contains("visibility:collapse") ||
-                textNode.GetAttributeValue("style", "").Contains("font-size:0") ||
+                Regex.IsMatch(textNode.GetAttributeValue("style", ""), @"font-size:[0.]+(?![0-9.])") ||
                 textNode.GetAttributeValue("style", "").Contains("color:transparent") ||
                 textNode.GetAttributeValue("style", "").Contains("color:white") ||
-                textNode.GetAttributeValue("style", "").Contains("opacity:0");
+                Regex.IsMatch(textNode.GetAttributeValue("style", ""), @"opacity:[0.]+(?![0-9.])");
         }
         public string RemoveInvisibleText(string HTML)
         {

@@ -61,7 +61,7 @@ namespace JalvoNo
 
                     serilizer.WriteObject(ms, ff);
 
-                    ret = Encoding.Default.GetString(ms.ToArray());
+                    ret = Encoding.UTF8.GetString(ms.ToArray());
 
                 }
 

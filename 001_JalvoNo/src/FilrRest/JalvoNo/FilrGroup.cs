@@ -30,7 +30,7 @@ namespace JalvoNo
 
                     serilizer.WriteObject(ms, group2);
 
-                    ret = Encoding.Default.GetString(ms.ToArray());
+                    ret = Encoding.UTF8.GetString(ms.ToArray());
 
 
                 }
@@ -47,7 +47,7 @@ namespace JalvoNo
         {
             try
             {
-                DataContractJsonSerializer proJsonSerializer = new DataContractJsonSerializer(typeof(FilrGroupBase));
+                DataContractJsonSerializer proJsonSerializer = new DataContractJsonSerializer(typeof(FilrGroup));
 
                 byte[] jsonbuffer = Encoding.Unicode.GetBytes(json);
 
@@ -85,7 +85,7 @@ namespace JalvoNo
             group.ID = groupBase.ID;
             group.Name = groupBase.Name;
             group.Title = groupBase.Title;
-            group.Email = "";
+            group.Email = (groupBase as FilrGroup).Email ?? "";
            
             return group;
         }

@@ -57,7 +57,7 @@ namespace JalvoNo
 
                     serilizer.WriteObject(ms, userList);
 
-                    ret = Encoding.Default.GetString(ms.ToArray());
+                    ret = Encoding.UTF8.GetString(ms.ToArray());
 
                 }
 

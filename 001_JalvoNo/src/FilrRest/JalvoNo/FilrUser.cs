@@ -29,7 +29,7 @@ namespace JalvoNo
 
                     serilizer.WriteObject(ms, user2);
 
-                    ret = Encoding.Default.GetString(ms.ToArray());
+                    ret = Encoding.UTF8.GetString(ms.ToArray());
 
                 }
 

@@ -188,7 +188,7 @@ namespace GroupWiseFilr
       for (int i = 0; i < 32; i++)
         bytes[i] = 0;
 
-      if (refreshToken != "")
+      if (refreshToken != "" && restClient != null)
       {
         if (refreshToken == "GWRevokeToken")
         {

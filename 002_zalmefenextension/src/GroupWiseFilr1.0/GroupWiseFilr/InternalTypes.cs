@@ -114,7 +114,8 @@ namespace GroupWiseFilr
                 if (m_imageData == null)
                 {
                     Link link = m_entry.Links.Find( x => x.Tag == FilrStrings.ThumbnailString );
-                    m_imageData = m_Teaming.restClient.GET_Download( link.HREF );
+                    if (link != null)
+                        m_imageData = m_Teaming.restClient.GET_Download( link.HREF );
                 }
                 return m_imageData;
             }

@@ -153,7 +153,7 @@ namespace GroupWiseFilr
             for (int i = 0; i < 32; i++) array[i] = 0;
 
 
-            if (refreshToken != "")
+            if (refreshToken != "" && restClient != null)
             {
                 if (refreshToken == "GWRevokeToken")
                 {
@@ -418,7 +418,7 @@ namespace GroupWiseFilr
             catch (Exception e)
             {
                 string sError = e.ToString();
-                if (e.InnerException is System.Net.WebException)
+                if (e.InnerException is System.Net.WebException && ((System.Net.WebException)e.InnerException).Response != null)
                 {
                     string sJson = new StreamReader(((System.Net.WebException)e.InnerException).Response.GetResponseStream()).ReadToEnd();
                     if (!string.IsNullOrEmpty(sJson))
@@ -553,7 +553,7 @@ namespace GroupWiseFilr
             catch (Exception e)
             {
                 string sError = e.ToString();
-                if (e.InnerException is System.Net.WebException)
+                if (e.InnerException is System.Net.WebException && ((System.Net.WebException)e.InnerException).Response != null)
                 {
                     string sJson = new StreamReader(((System.Net.WebException)e.InnerException).Response.GetResponseStream()).ReadToEnd();
                     if (!string.IsNullOrEmpty(sJson))
@@ -858,7 +858,7 @@ namespace GroupWiseFilr
                 catch (Exception e)
                 {
                     string sError = e.ToString();
-                    if (e.InnerException is System.Net.WebException)
+                    if (e.InnerException is System.Net.WebException && ((System.Net.WebException)e.InnerException).Response != null)
                     {
                         string sJson = new StreamReader(((System.Net.WebException)e.InnerException).Response.GetResponseStream()).ReadToEnd();
                         if (!string.IsNullOrEmpty(sJson))

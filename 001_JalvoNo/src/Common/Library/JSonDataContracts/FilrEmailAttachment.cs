@@ -225,7 +225,7 @@ namespace JalvoNo
                 {
                     DataContractJsonSerializer ser = new DataContractJsonSerializer(typeof(FilrChildLibraryFiles));
                     ser.WriteObject(ms, fclf);
-                    json = Encoding.Default.GetString(ms.ToArray());
+                    json = Encoding.UTF8.GetString(ms.ToArray());
                 }
             }
             catch
@@ -539,7 +539,7 @@ namespace JalvoNo
                 {
                     DataContractJsonSerializer ser = new DataContractJsonSerializer(typeof(FilrLinkSendingEmail));
                     ser.WriteObject(ms, EmailBody);
-                    json = Encoding.Default.GetString(ms.ToArray());
+                    json = Encoding.UTF8.GetString(ms.ToArray());
                 }
             }
             catch
@@ -936,7 +936,7 @@ namespace JalvoNo
                 {
                     DataContractJsonSerializer ser = new DataContractJsonSerializer(typeof(LibraryChildren));
                     ser.WriteObject(ms, libraryChildren);
-                    json = Encoding.Default.GetString(ms.ToArray());
+                    json = Encoding.UTF8.GetString(ms.ToArray());
                 }
             }
             catch
@@ -993,7 +993,7 @@ namespace JalvoNo
                 {
                     DataContractJsonSerializer ser = new DataContractJsonSerializer(typeof(LibraryTree));
                     ser.WriteObject(ms, libraryTree);
-                    json = Encoding.Default.GetString(ms.ToArray());
+                    json = Encoding.UTF8.GetString(ms.ToArray());
                 }
             }
             catch
@@ -1058,7 +1058,7 @@ namespace JalvoNo
                 {
                     DataContractJsonSerializer ser = new DataContractJsonSerializer(typeof(DownloadFile));
                     ser.WriteObject(ms, file);
-                    json = Encoding.Default.GetString(ms.ToArray());
+                    json = Encoding.UTF8.GetString(ms.ToArray());
                 }
             }
             catch

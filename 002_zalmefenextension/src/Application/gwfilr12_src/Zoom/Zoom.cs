@@ -298,7 +298,7 @@ namespace GroupWiseFilr
             for (int i = 0; i < Constants.ZOOM256BITKEY; i++)
                 encKey[i] = 0;
 
-            if (refreshToken != "")
+            if (refreshToken != "" && restClient != null)
             {
                 if (refreshToken == "GWRevokeToken")
                 {

@@ -44,6 +44,7 @@ namespace Tests
             Login(ref refreshToken);
             Assert.NotEqual("", refreshToken);
             StandIns.Server.Graph.SignInUser = null;
+            object graphUrl = GroupWiseFilr.Properties.Settings.Default["MSGraphUrl"];
             try
             {
                 Login(ref refreshToken);
@@ -59,7 +60,7 @@ namespace Tests
             }
             finally
             {
-                GroupWiseFilr.Properties.Settings.Default["MSGraphUrl"] = StandIns.Server.BaseUrl + "/graph/v1.0";
+                GroupWiseFilr.Properties.Settings.Default["MSGraphUrl"] = graphUrl;
                 StandIns.Server.Graph.SignInUser = "ann@example.com";
             }
         }

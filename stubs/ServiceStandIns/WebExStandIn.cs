@@ -123,7 +123,7 @@ namespace ServiceStandIns
                     ex.Json(new WebExMeetingTemplate { Meeting = template.Item2 });
             }
             else if (path == "/meetingPreferences" && ex.Method == "GET")
-                ex.Json(new WebExPersonalPreferenceDetaıls
+                ex.Json(new WebExPersonalPreferenceDetails
                 {
                     PersonalMeetingRoom = new WebExPersonalMeetingRoomOptions { PersonalMeetingRoomLink = RoomLink(me), EnabledAutoLock = true, AutoLockMinutes = 10, Telephony = Telephony(me.RoomNumber) },
                     SchedulingOptions = new WebExSchedulingOptions { EnabledJoinBeforeHost = true, JoinBeforeHostMinutes = 5 }

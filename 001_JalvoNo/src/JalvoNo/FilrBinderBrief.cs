@@ -30,7 +30,7 @@ namespace JalvoNo
 
         public string FilrSharesURL;
 
-        public string JalvoNoraryTreeURL;
+        public string LibraryTreeURL;
 
         public static FilrBinderBrief ConvertToFilrBinderBrief(string json)
         {
@@ -89,7 +89,7 @@ namespace JalvoNo
                     }
                     else if (link.Tag.Equals(FilrStrings.JSONLibraryTreeKey))
                     {
-                        rsp.JalvoNoraryTreeURL = link.HREF;
+                        rsp.LibraryTreeURL = link.HREF;
                     }
                 }
 

@@ -62,9 +62,9 @@ namespace FilrRestLib
             return Read<WebExMeetingTemplate>(WebExSend("GET", "/meetings/templates/" + Query(id), null));
         }
 
-        public WebExPersonalPreferenceDetaıls WebExGetPersonalPrefrences()
+        public WebExPersonalPreferenceDetails WebExGetPersonalPrefrences()
         {
-            return Read<WebExPersonalPreferenceDetaıls>(WebExSend("GET", "/meetingPreferences", null));
+            return Read<WebExPersonalPreferenceDetails>(WebExSend("GET", "/meetingPreferences", null));
         }
 
         public WebExMeeting WebExGetPMRMeeting(string id)

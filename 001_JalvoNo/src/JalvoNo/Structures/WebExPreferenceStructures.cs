@@ -19,9 +19,9 @@ namespace JalvoNo
 
     [DataContract]
     [Serializable]
-    public class WebExPersonalPreferenceDetaıls
+    public class WebExPersonalPreferenceDetails
     {
-        public WebExPersonalPreferenceDetaıls() { }
+        public WebExPersonalPreferenceDetails() { }
 
         [DataMember(Name = @"personalMeetingRoom", EmitDefaultValue = false)]
         public WebExPersonalMeetingRoomOptions PersonalMeetingRoom { get; set; }

@@ -1124,7 +1124,7 @@ namespace GroupWiseFilr
         /// Abstract:   fill the object with the personal preferences of the user
         /// </summary>
         /// <param name="pPreferences">the preferences</param>
-        void Set(WebExPersonalPreferenceDetaıls pPreferences);
+        void Set(WebExPersonalPreferenceDetails pPreferences);
 
     }
 

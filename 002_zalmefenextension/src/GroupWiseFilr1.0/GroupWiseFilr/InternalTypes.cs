@@ -691,7 +691,7 @@ namespace GroupWiseFilr
             asPhoneNumbers = phones;
         }
 
-        public void Set(WebExPersonalPreferenceDetaıls pPreferences)
+        public void Set(WebExPersonalPreferenceDetails pPreferences)
         {
             WebLink = string.Empty;
             Id = string.Empty;

@@ -545,7 +545,7 @@ namespace GroupWiseFilr
 
         public IWebExMeetingEvent GetPersonalPreferences(ref string asError)
         {
-            JalvoNo.WebExPersonalPreferenceDetaıls personalRoom = null;
+            JalvoNo.WebExPersonalPreferenceDetails personalRoom = null;
             try
             {
                 personalRoom = restClient.WebExGetPersonalPrefrences();

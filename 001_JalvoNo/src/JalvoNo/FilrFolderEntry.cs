@@ -21,7 +21,7 @@ namespace JalvoNo
             Name = string.Empty;
             FileDownloadURL = string.Empty;
             FilrSharesURL = string.Empty;
-            JalvoNoraryTreeURL = string.Empty;
+            LibraryTreeURL = string.Empty;
             FileName = string.Empty;
             Creation = new CreationInfo();
             Definition = new DefinitionInfo();
@@ -62,7 +62,7 @@ namespace JalvoNo
             newEntry.MD5 = this.MD5;
             newEntry.FileDownloadURL = this.FileDownloadURL;
             newEntry.FilrSharesURL = this.FilrSharesURL;
-            newEntry.JalvoNoraryTreeURL = this.JalvoNoraryTreeURL;
+            newEntry.LibraryTreeURL = this.LibraryTreeURL;
             newEntry.FileName = this.FileName;
             newEntry.fileAttributes = this.fileAttributes;
             newEntry.description = this.description;
@@ -130,7 +130,7 @@ namespace JalvoNo
 
         public string FileDownloadURL;
         public string FilrSharesURL;
-        public string JalvoNoraryTreeURL;
+        public string LibraryTreeURL;
         public string FileName;
         public long fileAttributes;
         public static FilrFolderEntry ConvertToFilrFolderEntry(string json)
@@ -189,7 +189,7 @@ namespace JalvoNo
                     }
                     else if (link.Tag.Equals(FilrStrings.JSONLibraryTreeKey))
                     {
-                        rsp.JalvoNoraryTreeURL = link.HREF;
+                        rsp.LibraryTreeURL = link.HREF;
                     }
                 }
                 ret = true;

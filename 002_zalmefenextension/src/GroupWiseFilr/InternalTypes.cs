@@ -177,8 +177,8 @@ namespace GroupWiseFilr
         public static ITreeEntry Create( Teaming service, FilrBinder node )
         {
             if (node.EntityType == "workspace")
-                return (ITreeEntry)new Workspace( service, node );
-            return (ITreeEntry)new Folder( service, node );
+                return new Workspace( service, node );
+            return new Folder( service, node );
         }
 
         public TreeEntry( Teaming teaming, XmlElement node )
@@ -235,10 +235,10 @@ namespace GroupWiseFilr
         {
             get
             {
-                bool flag = true;
+                bool hasChildren = true;
                 if (m_Binder != null)
                 {
-                    flag = false;
+                    hasChildren = false;
                     foreach (Link link in m_Binder.Links)
                     {
                         if (link.Tag == "child_binders")
@@ -246,7 +246,7 @@ namespace GroupWiseFilr
                             FilrBinderList binderList = FilrBinderList.ConvertToFilrBinderList( m_Teaming.restClient.GET( link.HREF ) );
                             if (binderList.Count > 0)
                             {
-                                flag = true;
+                                hasChildren = true;
                             }
                             break;
                         }
@@ -254,10 +254,10 @@ namespace GroupWiseFilr
                 }
                 else
                 {
-                    if (!Boolean.TryParse( m_Node.GetAttribute( "hasChildren" ), out flag ))
-                        flag = true;
+                    if (!Boolean.TryParse( m_Node.GetAttribute( "hasChildren" ), out hasChildren ))
+                        hasChildren = true;
                 }
-                return flag;
+                return hasChildren;
             }
         }
 

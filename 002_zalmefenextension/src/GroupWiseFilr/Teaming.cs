@@ -516,10 +516,7 @@ namespace GroupWiseFilr
 
         protected uint TryNamLogin(string redirect)
         {
-            uint lRV = ERROR_GENERAL;
-
-            lRV = ERROR_CREDENTIALS;
-            return lRV;
+            return ERROR_CREDENTIALS;
         }
 
 

@@ -607,7 +607,7 @@ namespace GroupWiseFilr
             meeting.Agenda = meetingRequest.Agenda;
             meeting.Type = meetingRequest.Type;
             meeting.ScheduleFor = meetingRequest.ScheduleFor;
-            if (meetingRequest.Type == 8)
+            if (meetingRequest.Type == (int)ZoomMeetingType.RecurringMeetingWithFixedTime)
             {
                 meeting.Recurrence = new ZoomRecurrenceObject();
                 meeting.Recurrence.Type = meetingRequest.RecurrenceType;
@@ -672,7 +672,7 @@ namespace GroupWiseFilr
                 string dialIn = string.Empty;
                 if (result.Settings != null && result.Settings.GlobalDialInNumbers != null && result.Settings.GlobalDialInNumbers.Count > 0)
                 {
-                    for (int i = 0; i < (int)result.Settings.GlobalDialInNumbers.Count; i++)
+                    for (int i = 0; i < result.Settings.GlobalDialInNumbers.Count; i++)
                     {
                         if (dialIn != string.Empty)
                         {
@@ -776,11 +776,11 @@ namespace GroupWiseFilr
             meeting.Agenda = meetingRequest.Agenda;
             meeting.Type = meetingRequest.Type;
             meeting.ScheduleFor = meetingRequest.ScheduleFor;
-            if (meetingRequest.Type == 16)
+            if (meetingRequest.Type == (int)ZoomMeetingType.UseExistingSettings)
             {
                 // recurring meeting in the edit option was false and we need to get the recurring settings from
                 // the non PMI meeting, as it will include the settings to edit a non-pmi recurring meeting
-                meeting.Type = 8;
+                meeting.Type = (int)ZoomMeetingType.RecurringMeetingWithFixedTime;
                 try
                 {
                     ZoomMeeting result = restClient.ZoomGetMeeting(meetingId);
@@ -793,7 +793,7 @@ namespace GroupWiseFilr
                     asError = "Exception in Zoom::ZoomEditMeeting() - GetRecurrence[{0}]" + ex.ToString();
                 }
             }
-            else if (meetingRequest.Type == 8)
+            else if (meetingRequest.Type == (int)ZoomMeetingType.RecurringMeetingWithFixedTime)
             {
                 meeting.Recurrence = new ZoomRecurrenceObject();
                 meeting.Recurrence.Type = meetingRequest.RecurrenceType;

@@ -1,7 +1,7 @@
 namespace Lorrono.API.Filter
 {
     /// <summary> Specifies the type of summary information. See
-    /// <see cref="Lorrono.API.Filter.SummaryInfo"/></summary>
+    /// <see cref="Lorrono.API.Filter.SummaryInfoElement"/></summary>
     public enum SummaryInfoType
     {
         // Summary info type public constants copied from kv_dyn.h

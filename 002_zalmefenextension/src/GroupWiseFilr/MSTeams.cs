@@ -122,9 +122,9 @@ namespace GroupWiseFilr
 
               using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream())
               {
-                  using (System.Security.Cryptography.CryptoStream cryptoStream = new System.Security.Cryptography.CryptoStream((System.IO.Stream)memoryStream, encryptor, System.Security.Cryptography.CryptoStreamMode.Write))
+                  using (System.Security.Cryptography.CryptoStream cryptoStream = new System.Security.Cryptography.CryptoStream(memoryStream, encryptor, System.Security.Cryptography.CryptoStreamMode.Write))
                   {
-                      using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter((System.IO.Stream)cryptoStream))
+                      using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(cryptoStream))
                       {
                           streamWriter.Write(plainText);
                       }
@@ -150,9 +150,9 @@ namespace GroupWiseFilr
 
               using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(buffer))
               {
-                  using (System.Security.Cryptography.CryptoStream cryptoStream = new System.Security.Cryptography.CryptoStream((System.IO.Stream)memoryStream, decryptor, System.Security.Cryptography.CryptoStreamMode.Read))
+                  using (System.Security.Cryptography.CryptoStream cryptoStream = new System.Security.Cryptography.CryptoStream(memoryStream, decryptor, System.Security.Cryptography.CryptoStreamMode.Read))
                   {
-                      using (System.IO.StreamReader streamReader = new System.IO.StreamReader((System.IO.Stream)cryptoStream))
+                      using (System.IO.StreamReader streamReader = new System.IO.StreamReader(cryptoStream))
                       {
                           return streamReader.ReadToEnd();
                       }

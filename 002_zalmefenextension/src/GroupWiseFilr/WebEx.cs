@@ -98,9 +98,9 @@ namespace GroupWiseFilr
                 var encryptor = aes.CreateEncryptor(aes.Key, aes.IV);
                 using (var memoryStream = new MemoryStream())
                 {
-                    using (var cryptoStream = new CryptoStream((Stream)memoryStream, encryptor, CryptoStreamMode.Write))
+                    using (var cryptoStream = new CryptoStream(memoryStream, encryptor, CryptoStreamMode.Write))
                     {
-                        using (var streamWriter = new StreamWriter((Stream)cryptoStream))
+                        using (var streamWriter = new StreamWriter(cryptoStream))
                         {
                             streamWriter.Write(plainText);
                         }
@@ -121,9 +121,9 @@ namespace GroupWiseFilr
                 var decryptor = aes.CreateDecryptor(aes.Key, aes.IV);
                 using (var memoryStream = new MemoryStream(buffer))
                 {
-                    using (var cryptoStream = new CryptoStream((Stream)memoryStream, decryptor, CryptoStreamMode.Read))
+                    using (var cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read))
                     {
-                        using (var streamReader = new StreamReader((Stream)cryptoStream))
+                        using (var streamReader = new StreamReader(cryptoStream))
                         {
                             return streamReader.ReadToEnd();
                         }
@@ -437,7 +437,7 @@ namespace GroupWiseFilr
             if (scheduledMeeting != null)
             {
                 WebExMeetingEvent meetingResponse = new WebExMeetingEvent();
-                ((IWebExMeetingEvent)meetingResponse).Set(scheduledMeeting);
+                meetingResponse.Set(scheduledMeeting);
                 return meetingResponse;
             }
             return null;

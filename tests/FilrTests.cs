@@ -123,6 +123,12 @@ namespace Tests
             Wait(teaming.UploadFileAsync(folderId, path, "R&D budget + plan.txt"));
             folder.AddFileEntry(path, "nest #4 notes.txt");
             Assert.Equal(new[] { "R&D budget + plan.txt", "nest #4 notes.txt" }, All<ITreeFileEntry>(teaming.GetFolderEntries(folderId)).Skip(2).Select(f => f.FileName));
+            // a name on the second page of the folder's files is found too
+            IFolder crowded = MyFilesFolder(teaming, Unique("Crowded"));
+            for (int i = 0; i < 100; i++)
+                Upload(crowded, "page-one-" + i + ".txt", "x");
+            Upload(crowded, "notes.txt", "x");
+            Assert.Equal("notes_1.txt", Wait(teaming.UploadFileAsync(((ITreeEntry)crowded).Id, path, "notes.txt")).FileName);
         }
     
         private static IAttachedFile Upload(IFolder folder, string name, string content)

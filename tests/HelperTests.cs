@@ -54,6 +54,8 @@ namespace Tests
                 + "<div class=\"gmail_quote\"><div>On Mon, Ann wrote:</div><blockquote>Shall we meet at ten?</blockquote></div>");
             Assert.Contains("Sounds good, see you then.", result);
             Assert.DoesNotContain("Shall we meet at ten?", result);
+            string onlyQuote = "<div class=\"gmail_quote\"><div>On Mon, Ann wrote:</div><blockquote>Shall we meet at ten?</blockquote></div>";
+            Assert.Equal(onlyQuote, strip.HTMLStripReplies(onlyQuote));
         }
 
         [Fact]

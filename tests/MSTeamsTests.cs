@@ -6,13 +6,13 @@ namespace Tests
 {
     public class MSTeamsTests
     {
-        private static IMSTeams Login(ref string refreshToken)
+        private static IMSTeams Login(ref string refreshToken, string password = "secret")
         {
             Assert.NotNull(StandIns.Server);
             IMSTeams teams = new MSTeams();
             Assert.Equal(0u, teams.Init(""));
             teams.SetMSTeamsOAUTHParameters("example-tenant", "gw-client", "gw-secret");
-            Assert.Equal(0u, teams.Login("ann", "secret", ref refreshToken));
+            Assert.Equal(0u, teams.Login("ann", password, ref refreshToken));
             return teams;
         }
 
@@ -40,8 +40,9 @@ namespace Tests
         [Fact]
         public void T1_SignInThenLogInAgainWithTheStoredRefreshToken()
         {
-            string refreshToken = "";
+            string refreshToken = "", umlautToken = "";
             Login(ref refreshToken);
+            Login(ref umlautToken, "Kennwört");
             Assert.NotEqual("", refreshToken);
             StandIns.Server.Graph.SignInUser = null;
             object graphUrl = GroupWiseFilr.Properties.Settings.Default["MSGraphUrl"];
@@ -53,6 +54,10 @@ namespace Tests
                 teams.Init("");
                 teams.SetMSTeamsOAUTHParameters("example-tenant", "gw-client", "gw-secret");
                 Assert.Equal(MSTeams.ERROR_CREDENTIALS, teams.Login("ann", "secret", ref revoked));
+                // a token kept for a password with non-ASCII letters is encrypted: only that password opens it
+                string copy = umlautToken;
+                Assert.Equal(MSTeams.ERROR_CREDENTIALS, teams.Login("ann", "another", ref copy));
+                Login(ref umlautToken, "Kennwört");
                 GroupWiseFilr.Properties.Settings.Default["MSGraphUrl"] = "no address";
                 IMSTeams unset = new MSTeams();
                 Assert.Equal(MSTeams.ERROR_GENERAL, unset.Init(""));

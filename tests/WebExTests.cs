@@ -6,12 +6,12 @@ namespace Tests
 {
     public class WebExTests
     {
-        private static IWebEx Login(ref string refreshToken)
+        private static IWebEx Login(ref string refreshToken, string password = "secret")
         {
             IWebEx webex = new WebEx();
             Assert.Equal(0u, webex.Init(StandIns.WebExApiUrl));
             webex.SetWebExOAUTHParameters("gw-client", "gw-secret");
-            Assert.Equal(0u, webex.Login("ann", "secret", ref refreshToken));
+            Assert.Equal(0u, webex.Login("ann", password, ref refreshToken));
             return webex;
         }
 
@@ -42,8 +42,9 @@ namespace Tests
         [Fact]
         public void W1_SignInThenLogInAgainWithTheStoredRefreshToken()
         {
-            string refreshToken = "";
+            string refreshToken = "", umlautToken = "";
             Login(ref refreshToken);
+            Login(ref umlautToken, "Kennwört");
             Assert.NotEqual("", refreshToken);
             StandIns.Server.WebEx.SignInUser = null;
             try
@@ -57,6 +58,13 @@ namespace Tests
                 IWebEx unset = new WebEx();
                 Assert.Equal(1u, unset.Init("no address"));
                 Assert.Equal(WebEx.ERROR_WEB, unset.Login("ann", "secret", ref refreshToken));
+                // a token kept for a password with non-ASCII letters is encrypted: only that password opens it
+                string copy = umlautToken;
+                IWebEx other = new WebEx();
+                other.Init(StandIns.WebExApiUrl);
+                other.SetWebExOAUTHParameters("gw-client", "gw-secret");
+                Assert.Equal(WebEx.ERROR_CREDENTIALS, other.Login("ann", "another", ref copy));
+                Login(ref umlautToken, "Kennwört");
             }
             finally
             {

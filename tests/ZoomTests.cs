@@ -38,8 +38,9 @@ namespace Tests
         [Fact]
         public void Z1_SignInKeepsAnEncryptedRefreshTokenThatLogsInAgain()
         {
-            string refreshToken = "";
+            string refreshToken = "", umlautToken = "";
             Login(ref refreshToken, "secret");
+            Login(ref umlautToken, "Kennwört");
             Assert.NotEqual("", refreshToken);
             string stored = refreshToken;
             StandIns.Server.Zoom.SignInUser = null;
@@ -57,6 +58,12 @@ namespace Tests
                 IZoom unset = new Zoom();
                 Assert.Equal(1u, unset.Init("no address"));
                 Assert.Equal(Zoom.ERROR_WEB, unset.Login("ann", "secret", ref stored));
+                // a token kept for a password with non-ASCII letters is encrypted: only that password opens it
+                string copy = umlautToken;
+                IZoom other = new Zoom();
+                other.Init(StandIns.ZoomApiUrl);
+                Assert.Equal(Zoom.ERROR_CREDENTIALS, other.Login("ann", "another", ref copy));
+                Login(ref umlautToken, "Kennwört");
             }
             finally
             {

@@ -109,7 +109,8 @@ namespace FilrRestLib
             }
             catch (WebException wex)
             {
-                proxyFail = IsProxyFailure(wex);
+                using (wex.Response)
+                    proxyFail = IsProxyFailure(wex);
                 Token = "";
             }
             return Token;
@@ -126,7 +127,8 @@ namespace FilrRestLib
             {
                 Token = "";
                 WebException wex = ex as WebException;
-                return wex != null && IsProxyFailure(wex);
+                using (wex?.Response)
+                    return wex != null && IsProxyFailure(wex);
             }
             return false;
         }

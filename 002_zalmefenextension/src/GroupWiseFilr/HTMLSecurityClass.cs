@@ -20,7 +20,7 @@ namespace GroupWiseFilr
     [ComVisible(true)]
     public class HTMLSecurityClass : IHTMLSecurityClass
     {
-        public HTMLSecurityClass() {
+        static HTMLSecurityClass() {
             AppDomain.CurrentDomain.AssemblyResolve += (sender, args) => {
                 if (args.Name.StartsWith("AngleSharp,")) {
                     return Assembly.LoadFile(AppDomain.CurrentDomain.BaseDirectory + "anglesharp.dll");

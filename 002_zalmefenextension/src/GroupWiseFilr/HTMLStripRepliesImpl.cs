@@ -102,7 +102,7 @@ namespace GroupWiseFilr
                                 AddGWClass(sibling);
                             }
                             else {
-                                parent.RemoveChild(sibling);
+                                parent.ParentNode.RemoveChild(sibling);
                             }
                             sibling = next;
                         }
@@ -185,7 +185,7 @@ namespace GroupWiseFilr
                                 AddGWClass(sibling);
                             }
                             else {
-                                parent.RemoveChild(sibling);
+                                parent.ParentNode.RemoveChild(sibling);
                             }
                             sibling = next;
                         }
@@ -424,14 +424,14 @@ namespace GroupWiseFilr
                     CutFromBlockNeeded = cut_from_block(DocumentNode);
                 }
 
-                if (readable_text_empty(DocumentNode.DocumentNode)) {
-                    return msg_body;    // Direct mail if none of the other code stripped it out
-                }
-
                 if (bMarkReplies) {
                     // In the new version we just mark the nodes for replies so that the
                     // we can keep everything else 
                     remove_reply_nodes(DocumentNode.DocumentNode);
+                }
+
+                if (readable_text_empty(DocumentNode.DocumentNode)) {
+                    return msg_body;    // Direct mail if none of the other code stripped it out
                 }
 
                 string RetVal = DocumentNode.DocumentNode.WriteContentTo();

@@ -40,6 +40,7 @@ namespace GroupWiseFilr
 
         public void Set(List<string> list)
         {
+            MyList.Clear();
             for(int i=0;i<list.Count;i++)
                 Add(list[i]);
         }

@@ -176,7 +176,7 @@ namespace GroupWiseFilr
         // convert the char password to a byte
         for (int i = 0; i < 32; i++)
         {
-          bytes[i] = (byte)password[indx];
+          bytes[i] = (byte)(password[indx] & 0x7F);
           indx++;
           if (indx >= password.Length)
             indx = 0;
@@ -448,7 +448,7 @@ namespace GroupWiseFilr
 
         if (retcode == ERROR_HTTP_REDIRECT)
         {
-          redirectAddr = ((System.Net.HttpWebResponse)((System.Net.WebException)ex).Response).Headers["Location"];
+          redirectAddr = ((System.Net.HttpWebResponse)(ex as System.Net.WebException ?? (System.Net.WebException)ex.InnerException).Response).Headers["Location"];
           if (redirectAddr != null)
             retcode = HandleAuthRedirect(redirectAddr);
         }

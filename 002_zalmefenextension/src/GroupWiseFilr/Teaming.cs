@@ -380,7 +380,7 @@ namespace GroupWiseFilr
 				
 				if (lRV == ERROR_HTTP_REDIRECT)
 				{
-					sRedirect = ((HttpWebResponse)((WebException)ex).Response).Headers["Location"];
+					sRedirect = ((HttpWebResponse)(ex as WebException ?? (WebException)ex.InnerException).Response).Headers["Location"];
 					if (sRedirect != null)
 					{
 						lRV = HandleAuthRedirect(sRedirect);
@@ -728,6 +728,7 @@ namespace GroupWiseFilr
                 }
                 catch (Exception)
                 {
+                    children = null;
                 }
                 if (children != null)
                 {
@@ -908,9 +909,12 @@ namespace GroupWiseFilr
                     throw exGetTeamMembers;
             }
 
-            foreach (JalvoNo.FilrTeamMember user in members.UserList)
+            if (members != null)
             {
-                list.Add(new UserBrief(this, user.Principal));
+                foreach (JalvoNo.FilrTeamMember user in members.UserList)
+                {
+                    list.Add(new UserBrief(this, user.Principal));
+                }
             }
 
             return list;
@@ -1019,6 +1023,7 @@ namespace GroupWiseFilr
                     if (ResolveException(exGetMyFilesFolders) == SUCCESS)
                     {
                         binders = restClient.GetMyFilesFolders(offset);
+                        exGetMyFilesFolders = null;
                     }
                     else
                         throw exGetMyFilesFolders;
@@ -1067,6 +1072,7 @@ namespace GroupWiseFilr
                     if (ResolveException(exGetMyNetFolders) == SUCCESS)
                     {
                         binders = restClient.GetMyNetFolders(offset);
+                        exGetMyNetFolders = null;
                     }
                     else
                         throw exGetMyNetFolders;
@@ -1297,8 +1303,8 @@ namespace GroupWiseFilr
         public void DownloadUrl(string url, string downloadPath)
         {
             string thumbnailName = Path.GetFileName(url);
-            WebClient wc = new WebClient();
-            wc.DownloadFile(url, downloadPath);
+            using (WebClient wc = new WebClient())
+                wc.DownloadFile(url, downloadPath);
         }
 
 
@@ -1911,6 +1917,12 @@ namespace GroupWiseFilr
             try
             {
                 FilrChildLibraryFiles children = restClient.GetFolderFilesEntries(id.ToString(), 0);
+                FilrChildLibraryFiles page = children;
+                while (page != null && page.Count > 0 && children.Items.Count < children.Total)
+                {
+                    page = restClient.GetFolderFilesEntries(id.ToString(), children.Items.Count);
+                    children.Items.AddRange(page.Items);
+                }
                 if (children != null)
                 {
                     string strippedName = "", ext = "";

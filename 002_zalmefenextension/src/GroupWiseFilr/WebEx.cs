@@ -143,7 +143,7 @@ namespace GroupWiseFilr
                 int count = 0;
                 for (int i = 0; i < 32; i++)
                 {
-                    array[i] = (byte)password[count];
+                    array[i] = (byte)(password[count] & 0x7F);
                     count++;
                     if (count >= password.Length) count = 0;
                 }
@@ -366,7 +366,7 @@ namespace GroupWiseFilr
                 rc = ExceptionToErrorCode(ex);
                 if (rc == ERROR_HTTP_REDIRECT)
                 {
-                    location = ((HttpWebResponse)((WebException)ex).Response).Headers["Location"];
+                    location = ((HttpWebResponse)(ex as WebException ?? (WebException)ex.InnerException).Response).Headers["Location"];
                     if (location != null)
                     {
                         rc = HandleAuthRedirect(location);
@@ -420,7 +420,9 @@ namespace GroupWiseFilr
                 string sError = e.ToString();
                 if (e.InnerException is System.Net.WebException && ((System.Net.WebException)e.InnerException).Response != null)
                 {
-                    string sJson = new StreamReader(((System.Net.WebException)e.InnerException).Response.GetResponseStream()).ReadToEnd();
+                    string sJson;
+                    using (StreamReader reader = new StreamReader(((System.Net.WebException)e.InnerException).Response.GetResponseStream()))
+                        sJson = reader.ReadToEnd();
                     if (!string.IsNullOrEmpty(sJson))
                     {
                         WebExErrorResponse webError = ConvertToWebExExceptionData(sJson);
@@ -555,7 +557,9 @@ namespace GroupWiseFilr
                 string sError = e.ToString();
                 if (e.InnerException is System.Net.WebException && ((System.Net.WebException)e.InnerException).Response != null)
                 {
-                    string sJson = new StreamReader(((System.Net.WebException)e.InnerException).Response.GetResponseStream()).ReadToEnd();
+                    string sJson;
+                    using (StreamReader reader = new StreamReader(((System.Net.WebException)e.InnerException).Response.GetResponseStream()))
+                        sJson = reader.ReadToEnd();
                     if (!string.IsNullOrEmpty(sJson))
                     {
                         WebExErrorResponse webError = ConvertToWebExExceptionData(sJson);
@@ -860,7 +864,9 @@ namespace GroupWiseFilr
                     string sError = e.ToString();
                     if (e.InnerException is System.Net.WebException && ((System.Net.WebException)e.InnerException).Response != null)
                     {
-                        string sJson = new StreamReader(((System.Net.WebException)e.InnerException).Response.GetResponseStream()).ReadToEnd();
+                        string sJson;
+                        using (StreamReader reader = new StreamReader(((System.Net.WebException)e.InnerException).Response.GetResponseStream()))
+                            sJson = reader.ReadToEnd();
                         if (!string.IsNullOrEmpty(sJson))
                         {
                             WebExErrorResponse webError = ConvertToWebExExceptionData(sJson);

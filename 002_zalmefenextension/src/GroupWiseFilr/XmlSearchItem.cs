@@ -561,7 +561,7 @@ namespace GroupWiseFilr
                     }
                 }
             }catch (Exception) {
-                
+                file = null;
             }
             return file;
         }

@@ -286,7 +286,7 @@ namespace GroupWiseFilr
                 int passpt = 0;
                 for (int i = 0; i < Constants.ZOOM256BITKEY; i++)
                 {
-                    encKey[i] = (byte)password[passpt];
+                    encKey[i] = (byte)(password[passpt] & 0x7F);
                     passpt++;
                     if (passpt >= password.Length)
                         passpt = 0;
@@ -384,8 +384,9 @@ namespace GroupWiseFilr
                             userAccountType = user.type;
                         }
                     }
-                    catch (Exception)
+                    catch (Exception exc)
                     {
+                        result = ResolveException(exc);
                     }
                 }
             }
@@ -573,7 +574,7 @@ namespace GroupWiseFilr
                 errorCode = ExceptionToErrorCode(ex);
                 if (errorCode == ERROR_HTTP_REDIRECT)
                 {
-                    redirectPath = ((HttpWebResponse)((WebException)ex).Response).Headers["Location"];
+                    redirectPath = ((HttpWebResponse)(ex as WebException ?? (WebException)ex.InnerException).Response).Headers["Location"];
                     if (redirectPath != null)
                     {
                         errorCode = HandleAuthRedirect(redirectPath);

@@ -148,6 +148,7 @@ namespace FilterSample
 		public void TestFilterStreamtoFile(String[] args)
 		{
 			Filter objFilter = null;
+			FileStream inSR = null;
 			
 			try
 			{	
@@ -166,7 +167,7 @@ namespace FilterSample
 				
 				//
 				// source/destination setting
-				FileStream inSR
+				inSR
 					= new FileStream(m_inFile,
 							 FileMode.Open,FileAccess.Read);   
 				objFilter.SetInputSource(inSR);
@@ -200,6 +201,8 @@ namespace FilterSample
 			{
 				if (objFilter != null)
 					objFilter.ShutdownFilter();
+				if (inSR != null)
+					inSR.Close();
 			}
 				
 		}
@@ -208,6 +211,7 @@ namespace FilterSample
 		{
 			Byte[] outputInfo;
 			Filter objFilter = null;
+			FileStream outFS = null;
 			
 			try
 			{	
@@ -252,7 +256,7 @@ namespace FilterSample
 					
 					//
 					//Save the output
-					FileStream outFS = new FileStream(m_outFile,FileMode.Create,FileAccess.Write);
+					outFS = new FileStream(m_outFile,FileMode.Create,FileAccess.Write);
 					BinaryWriter outBW = new BinaryWriter(outFS);
 					outBW.Write(outputInfo, 0, (int) outSS.Length );
 					outBW.Flush();
@@ -287,6 +291,8 @@ namespace FilterSample
 			{
 				if (objFilter != null)
 					objFilter.ShutdownFilter();
+				if (outFS != null)
+					outFS.Close();
 			}		
 		}
 		
@@ -294,6 +300,8 @@ namespace FilterSample
 		{
 			Byte[] outputInfo ;
 			Filter objFilter = null;
+			FileStream inSR = null;
+			FileStream outFS = null;
 			
 			try
 			{	
@@ -313,7 +321,7 @@ namespace FilterSample
 				//
 				// source streams
 				
-				FileStream inSR
+				inSR
 					= new FileStream(m_inFile,
 							 FileMode.Open,FileAccess.Read);
 
@@ -346,7 +354,7 @@ namespace FilterSample
 					
 					//
 					//Save the output
-					FileStream outFS = new FileStream(m_outFile,FileMode.Create,FileAccess.Write);
+					outFS = new FileStream(m_outFile,FileMode.Create,FileAccess.Write);
 					BinaryWriter outBW = new BinaryWriter(outFS);
 					outBW.Write(outputInfo, 0, (int) outSS.Length );
 					outBW.Flush();
@@ -381,6 +389,10 @@ namespace FilterSample
 			{
 				if (objFilter != null)
 					objFilter.ShutdownFilter();
+				if (inSR != null)
+					inSR.Close();
+				if (outFS != null)
+					outFS.Close();
 			}
 		}
 
@@ -586,7 +598,8 @@ namespace FilterSample
 					}
 					else if (args[i].ToLower() == "-ip")
 					{
-						m_filterFlags =	0x80000000;
+						m_filterFlags &= ~0x10000000u;
+						m_filterFlags |= 0x80000000;
 					}
 					else if (args[i].ToLower() == "-h")
 					{
@@ -701,7 +714,8 @@ namespace FilterSample
 					}
 					else if (args[i].ToLower() == "-ip")
 					{
-						m_filterFlags =	0x80000000;
+						m_filterFlags &= ~0x10000000u;
+						m_filterFlags |= 0x80000000;
 					}
 					else if (args[i].ToLower() == "-cx")
 					{

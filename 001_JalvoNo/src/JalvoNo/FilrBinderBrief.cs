@@ -45,7 +45,7 @@ namespace JalvoNo
                     Format(ref brief);
                 }
             }
-            catch { }
+            catch { brief = null; }
             return brief;
         }
 
@@ -79,15 +79,15 @@ namespace JalvoNo
 
                 foreach (Link link in rsp.Links)
                 {
-                    if (link.Tag.Equals(FilrStrings.JSONDownloadURLKey))
+                    if (link.Tag == FilrStrings.JSONDownloadURLKey)
                     {
                         rsp.FileDownloadURL = link.HREF;
                     }
-                    else if (link.Tag.Equals(FilrStrings.JSONSharesKey))
+                    else if (link.Tag == FilrStrings.JSONSharesKey)
                     {
                         rsp.FilrSharesURL = link.HREF;
                     }
-                    else if (link.Tag.Equals(FilrStrings.JSONLibraryTreeKey))
+                    else if (link.Tag == FilrStrings.JSONLibraryTreeKey)
                     {
                         rsp.LibraryTreeURL = link.HREF;
                     }

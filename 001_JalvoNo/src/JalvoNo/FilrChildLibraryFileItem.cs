@@ -52,6 +52,7 @@ namespace JalvoNo
             }
             catch
             {
+                fclf = null;
             }
             return fclf;
         }

@@ -77,6 +77,7 @@ namespace JalvoNo
             }
             catch
             {
+                fclf = null;
             }
             return fclf;
         }

@@ -42,7 +42,7 @@ namespace JalvoNo
                     response = ser.ReadObject(stream) as FilrUserResponse;
                 }
             }
-            catch { }
+            catch { response = null; }
             return response;
         }
 
@@ -120,7 +120,7 @@ namespace JalvoNo
                     response = ser.ReadObject(stream) as FileInfoResponse;
                 }
             }
-            catch { }
+            catch { response = null; }
             return response;
         }
     }
@@ -222,7 +222,7 @@ namespace JalvoNo
                     response = ser.ReadObject(stream) as BlockPolicy;
                 }
             }
-            catch { }
+            catch { response = null; }
             return response;
         }
     }
@@ -257,7 +257,7 @@ namespace JalvoNo
                     response = ser.ReadObject(stream) as DirectoryInfoResponse;
                 }
             }
-            catch { }
+            catch { response = null; }
             return response;
         }
     }

@@ -82,7 +82,7 @@ namespace JalvoNo
             }
             catch
             {
-                ;
+                filrFolderEntryRsp = null;
             }
 
             return filrFolderEntryRsp;
@@ -249,7 +249,7 @@ namespace JalvoNo
                     f_clf = ser.ReadObject(ms) as FilrChildLibraryFiles;
                 }
             }
-            catch { }
+            catch { f_clf = null; }
 
             return f_clf;
         }
@@ -355,7 +355,7 @@ namespace JalvoNo
             }
             catch
             {
-                ;
+                shareList = null;
             }
 
             return shareList;

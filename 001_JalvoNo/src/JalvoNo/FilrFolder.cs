@@ -92,6 +92,7 @@ namespace JalvoNo
             }
             catch
             {
+                ff = null;
             }
             return ff;
         }

@@ -151,6 +151,7 @@ namespace JalvoNo
             }
             catch
             {
+                ffel = null;
             }
             return ffel;
         }
@@ -179,15 +180,15 @@ namespace JalvoNo
                 }
                 foreach (Link link in rsp.Links)
                 {
-                    if (link.Tag.Equals(FilrStrings.JSONDownloadURLKey))
+                    if (link.Tag == FilrStrings.JSONDownloadURLKey)
                     {
                         rsp.FileDownloadURL = link.HREF;
                     }
-                    else if (link.Tag.Equals(FilrStrings.JSONSharesKey))
+                    else if (link.Tag == FilrStrings.JSONSharesKey)
                     {
                         rsp.FilrSharesURL = link.HREF;
                     }
-                    else if (link.Tag.Equals(FilrStrings.JSONLibraryTreeKey))
+                    else if (link.Tag == FilrStrings.JSONLibraryTreeKey)
                     {
                         rsp.LibraryTreeURL = link.HREF;
                     }

@@ -40,6 +40,7 @@ namespace JalvoNo
             }
             catch
             {
+                groupList = null;
             }
             return groupList;
         }

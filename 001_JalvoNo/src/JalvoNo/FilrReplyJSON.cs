@@ -252,6 +252,8 @@ namespace JalvoNo
             {
                 try
                 {
+                    if (string.IsNullOrEmpty(expirationDateString))
+                        return DateTime.MinValue;
                     return DateTime.Parse(expirationDateString);
                 }
                 catch

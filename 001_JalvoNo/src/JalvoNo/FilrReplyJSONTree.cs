@@ -36,6 +36,7 @@ namespace JalvoNo
             catch
             {
                 Debug.Assert(false);
+                FilrReply = null;
             }
 
             return FilrReply;

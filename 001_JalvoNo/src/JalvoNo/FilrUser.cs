@@ -92,7 +92,7 @@ namespace JalvoNo
             newUserBriefBase.WorkSpace = WorkSpace;
             newUserBriefBase.Title = Title;
             newUserBriefBase.EntityType = EntityType;
-            newUserBriefBase.EmailPluginConfig = new FilrUserEmailPluginConfig();
+            newUserBriefBase.EmailPluginConfig = EmailPluginConfig;
 
             return newUserBriefBase;
         }

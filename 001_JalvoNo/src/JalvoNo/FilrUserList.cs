@@ -33,7 +33,7 @@ namespace JalvoNo
                     list = dc.ReadObject(stream) as FilrUserList;
                 }
             }
-            catch { }
+            catch { list = null; }
             return list;
         }
 

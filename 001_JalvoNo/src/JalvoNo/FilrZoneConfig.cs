@@ -26,7 +26,7 @@ namespace JalvoNo
                     config = dc.ReadObject(stream) as FilrZoneConfig;
                 }
             }
-            catch { }
+            catch { config = null; }
             return config;
         }
     }

@@ -31,6 +31,8 @@ namespace JalvoNo
             {
                 try
                 {
+                    if (string.IsNullOrEmpty(modificationTimeString))
+                        return DateTime.MinValue;
                     return DateTime.Parse(modificationTimeString);
                 }
                 catch

@@ -30,7 +30,7 @@ namespace JalvoNo
                     rsp = dc.ReadObject(stream) as MakeOnlineOfflineResponse;
                 }
             }
-            catch { }
+            catch { rsp = null; }
 
             return rsp;
         }

@@ -60,10 +60,7 @@ namespace Tests
                 Assert.Equal(WebEx.ERROR_WEB, unset.Login("ann", "secret", ref refreshToken));
                 // a token kept for a password with non-ASCII letters is encrypted: only that password opens it
                 string copy = umlautToken;
-                IWebEx other = new WebEx();
-                other.Init(StandIns.WebExApiUrl);
-                other.SetWebExOAUTHParameters("gw-client", "gw-secret");
-                Assert.Equal(WebEx.ERROR_CREDENTIALS, other.Login("ann", "another", ref copy));
+                Assert.Equal(WebEx.ERROR_CREDENTIALS, webex.Login("ann", "another", ref copy));
                 Login(ref umlautToken, "Kennwört");
             }
             finally

@@ -60,9 +60,7 @@ namespace Tests
                 Assert.Equal(Zoom.ERROR_WEB, unset.Login("ann", "secret", ref stored));
                 // a token kept for a password with non-ASCII letters is encrypted: only that password opens it
                 string copy = umlautToken;
-                IZoom other = new Zoom();
-                other.Init(StandIns.ZoomApiUrl);
-                Assert.Equal(Zoom.ERROR_CREDENTIALS, other.Login("ann", "another", ref copy));
+                Assert.Equal(Zoom.ERROR_CREDENTIALS, zoom.Login("ann", "another", ref copy));
                 Login(ref umlautToken, "Kennwört");
             }
             finally
